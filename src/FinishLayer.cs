@@ -288,7 +288,7 @@ public partial class FinishLayer : PopupPanel
 
     private void CloseEvent(String way)
     {
-        var tDict = new Dictionary<String, Object>();
+        var tDict = new Dictionary<String, object>();
         tDict["way"] = way;
 
         GameManager.getInstance().Track("UEvent_CloseFinishLayer", tDict);
@@ -296,7 +296,7 @@ public partial class FinishLayer : PopupPanel
 
     private void GiftLayerCloseEvent(String name, String way)
     {
-        var tDict = new Dictionary<String, Object>();
+        var tDict = new Dictionary<String, object>();
         tDict["name"] = name;
         tDict["way"] = way;
 
