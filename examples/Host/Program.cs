@@ -54,10 +54,10 @@ public static class Program
             Engine.SetFocus(p[1] == "on");
             return;
         }
-        GameObject go = p.Length > 1 ? Engine.Find(p[1]) : null;
+        GameObject go = p.Length > 1 ? Engine.Find(p[1], p[0] == "print") : null;
         if (go == null)
         {
-            Console.WriteLine("[Host] no active object " + (p.Length > 1 ? p[1] : "(none)"));
+            Console.WriteLine("[Host] no such active object " + (p.Length > 1 ? p[1] : "(none)"));
             return;
         }
         if (p.Length > 3)
