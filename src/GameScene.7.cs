@@ -18,15 +18,13 @@ public partial class GameScene : SceneBase
         }
     }
 
-    #endregion
-    #region ccCSL
     public GameObject ccCSL_Pre1
     {
         get
         {
-            if(mCSL_Pre1 == null)
+            if( !mCSL_Pre1 )
             {
-                mCSL_Pre1 = ccCSL.GetComponent<GameObject>();
+                mCSL_Pre1 = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "CSL_Pre1");
             }
             return mCSL_Pre1;
         }
@@ -46,15 +44,13 @@ public partial class GameScene : SceneBase
         }
     }
 
-    #endregion
-    #region ccCSL
     public GameObject ccCSL_Pre10
     {
         get
         {
-            if(mCSL_Pre10 == null)
+            if( !mCSL_Pre10 )
             {
-                mCSL_Pre10 = ccCSL.GetComponent<GameObject>();
+                mCSL_Pre10 = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "CSL_Pre10");
             }
             return mCSL_Pre10;
         }
@@ -74,15 +70,13 @@ public partial class GameScene : SceneBase
         }
     }
 
-    #endregion
-    #region ccCSL
     public GameObject ccCSL_InputField
     {
         get
         {
-            if(mCSL_InputField == null)
+            if( !mCSL_InputField )
             {
-                mCSL_InputField = ccCSL.GetComponent<GameObject>();
+                mCSL_InputField = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "CSL_InputField");
             }
             return mCSL_InputField;
         }
@@ -102,15 +96,13 @@ public partial class GameScene : SceneBase
         }
     }
 
-    #endregion
-    #region ccCSL
     public GameObject ccCSL_LoadBtn
     {
         get
         {
-            if(mCSL_LoadBtn == null)
+            if( !mCSL_LoadBtn )
             {
-                mCSL_LoadBtn = ccCSL.GetComponent<GameObject>();
+                mCSL_LoadBtn = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "CSL_LoadBtn");
             }
             return mCSL_LoadBtn;
         }

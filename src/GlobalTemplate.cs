@@ -1,0 +1,98 @@
+using System.Collections.Generic;
+using System;
+
+/// <summary>
+/// Global tuning values by name. Parsed lazily like WeaponTemplate.
+/// </summary>
+public class GlobalTemplate
+{
+    public string key;
+    public float value;
+
+    /// <summary>
+    /// Stores new text and clears the flag so the next lookup reparses it.
+    /// </summary>
+    public static void SetSerializeCsv(string csv)
+    {
+        sCSV = csv;
+        sInitialized = false;
+    }
+
+    protected static void Serialize()
+    {
+        if (sInitialized)
+        {
+            return;
+        }
+        sInitialized = true;
+        ConfigManager.Initialize();
+
+        msData.Clear();
+
+        // Rows end with "%-%\n" and fields are split on "%^%".
+        string[] lines = sCSV.Split(new[] { "%-%\n" }, StringSplitOptions.None);
+        for (int i = 0; i < lines.Length; ++i)
+        {
+            string[] values = lines[i].Split(new[] { "%^%" }, StringSplitOptions.None);
+            GlobalTemplate template = new GlobalTemplate();
+            template.key = values[0];
+            float.TryParse(values[1], out template.value);
+
+            // Add throws on a duplicate key, so every row key must be unique.
+            msData.Add(template.key, template);
+        }
+    }
+
+    /// <summary>
+    /// Every record whose key plus ":" starts with the keys joined and ended by ":".
+    /// </summary>
+    public static List<GlobalTemplate> Lis(params object[] keys)
+    {
+        Serialize();
+        string tag = string.Empty;
+        foreach (var v in keys)
+            tag += v.ToString() + ":";
+
+        List<GlobalTemplate> list = new List<GlobalTemplate>();
+        foreach (var v in msData)
+        {
+            if ((v.Key + ":").StartsWith(tag))
+            {
+                list.Add(v.Value);
+            }
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// The live static map.
+    /// </summary>
+    public static Dictionary<string, GlobalTemplate> Dic()
+    {
+        Serialize();
+        return msData;
+    }
+
+    /// <summary>
+    /// Joins the keys with ":" for an exact match; null when absent.
+    /// </summary>
+    public static GlobalTemplate Tem(params object[] keys)
+    {
+        Serialize();
+        string key = keys[0].ToString();
+        for (var i = 1; i < keys.Length; i++)
+            key += ":" + keys[i].ToString();
+        GlobalTemplate template;
+        if (msData.TryGetValue(key, out template))
+        {
+            return template;
+        }
+        return null;
+    }
+
+    protected static Dictionary<string, GlobalTemplate> msData = new Dictionary<string, GlobalTemplate>();
+
+    protected static string sCSV = string.Empty;
+
+    protected static bool sInitialized = false;
+}

@@ -1,0 +1,83 @@
+using DG.Tweening;
+using UnityEngine;
+
+/// <summary>
+/// Base of the popup panels: shows and hides the panel with a fade (and a scale) on unscaled time.
+/// </summary>
+public class PopupPanel : MonoBehaviour
+{
+    public enum ShowAction
+    {
+        eNormal,
+        eFadeAndScale,
+        eNormalFade
+    }
+
+    private const float kDuration = 0.25f;
+
+    private CanvasGroup mCanvasGroup = null;
+    private CanvasGroup ccCanvasGroup
+    {
+        get
+        {
+            if (mCanvasGroup == null)
+            {
+                mCanvasGroup = GetComponent<CanvasGroup>();
+                if (mCanvasGroup == null)
+                {
+                    mCanvasGroup = gameObject.AddComponent<CanvasGroup>();
+                }
+            }
+            return mCanvasGroup;
+        }
+    }
+
+    /// <summary>
+    /// Show: active at once, then fades in after the delay (eNormal appears at once). Hide: tweens
+    /// out, then deactivates.
+    /// </summary>
+    public void doPanelClickedAction(ShowAction action, bool show, float delay = 0f)
+    {
+        if (!show)
+        {
+            TweenOut(action, delay, () => gameObject.SetActive(false));
+            return;
+        }
+        DOTween.Kill(this);
+        gameObject.SetActive(true);
+        ccCanvasGroup.blocksRaycasts = true;
+        transform.localScale = Vector3.one;
+        if (action == ShowAction.eNormal)
+        {
+            ccCanvasGroup.alpha = 1f;
+            return;
+        }
+        ccCanvasGroup.alpha = 0f;
+        ccCanvasGroup.DOFade(1f, kDuration).SetDelay(delay).SetUpdate(true).SetId(this);
+        if (action == ShowAction.eFadeAndScale)
+        {
+            transform.localScale = Vector3.one * 0.8f;
+            transform.DOScale(1f, kDuration).SetEase(Ease.OutBack).SetDelay(delay).SetUpdate(true).SetId(this);
+        }
+    }
+
+    /// <summary>
+    /// Tweens out, then destroys the panel.
+    /// </summary>
+    public void Hide()
+    {
+        TweenOut(ShowAction.eNormalFade, 0f, () => Destroy(gameObject));
+    }
+
+    private void TweenOut(ShowAction action, float delay, TweenCallback done)
+    {
+        DOTween.Kill(this);
+        // No more taps while it fades.
+        ccCanvasGroup.blocksRaycasts = false;
+        ccCanvasGroup.DOFade(0f, kDuration).SetDelay(delay).SetUpdate(true).SetId(this).OnComplete(done);
+        if (action == ShowAction.eFadeAndScale)
+        {
+            transform.DOScale(0.8f, kDuration).SetDelay(delay).SetUpdate(true).SetId(this);
+        }
+    }
+}
