@@ -1,0 +1,112 @@
+using System.Collections.Generic;
+using UnityEngine;
+using System;
+
+/// <summary>
+/// AI car config table (Config/AITemplate.txt): key, PrefabsName, VehicleType, HPBase_1..3,
+/// HPGrowth and Power ("a_b_c", read with GameManager.GetAITemplateABTString), Speed (units/s),
+/// Reach (how far ahead it steers at the player), Diamond (diamonds for the kill).
+/// </summary>
+public class AITemplate
+{
+    public string key;
+	public string PrefabsName;
+	public string VehicleType;
+	public float HPBase_1;
+	public float HPBase_2;
+	public float HPBase_3;
+	public string HPGrowth;
+	public string Power;
+	public float Speed;
+	public float Reach;
+	public int Diamond;
+
+    public static void SetSerializeCsv(string csv)
+	{
+		sCSV = csv;
+		sInitialized = false;
+	}
+
+	protected static void Serialize()
+	{
+		if (sInitialized)
+		{
+			return;
+		}
+		sInitialized = true;
+		ConfigManager.Initialize ();
+
+	    msData.Clear();
+
+		string[]  lines = sCSV.Split( new[] { "%-%\n" }, StringSplitOptions.None );
+		for( int i = 0; i < lines.Length; ++i )
+		{
+			// A last row that still ends with "%-%" (or "\r") is accepted; blank rows are skipped.
+			string line = lines[i].TrimEnd('\r', '\n');
+			if (line.EndsWith("%-%")) line = line.Substring(0, line.Length - 3);
+			if (line.Trim() == string.Empty) continue;
+			string[] values = line.Split( new[] { "%^%" }, StringSplitOptions.None );
+			AITemplate template = new AITemplate();
+			template.key = values[0];
+			template.PrefabsName = values[1];
+			template.VehicleType = values[2];
+			float.TryParse(values[3], out template.HPBase_1);
+			float.TryParse(values[4], out template.HPBase_2);
+			float.TryParse(values[5], out template.HPBase_3);
+			template.HPGrowth = values[6];
+			template.Power = values[7];
+			float.TryParse(values[8], out template.Speed);
+			float.TryParse(values[9], out template.Reach);
+			int.TryParse(values[10], out template.Diamond);
+
+            msData.Add(template.key, template);
+        }
+    }
+
+	public static List<AITemplate> Lis(params object[] keys)
+	{
+		Serialize ();
+		string tag = string.Empty;
+		foreach(var v in keys)
+		tag += v.ToString() + ":";
+
+		List<AITemplate> list = new List<AITemplate> ();
+		foreach(var v in msData)
+		{
+			if ((v.Key.ToString() + ":").StartsWith (tag))
+			{
+				list.Add (v.Value);
+			}
+		}
+		return list;
+	}
+
+	public static Dictionary<string, AITemplate> Dic()
+	{
+		Serialize ();
+		return msData;
+	}
+
+	public static AITemplate Tem(params object[] keys)
+	{
+		Serialize();
+		string key = keys[0].ToString();
+		if (keys.Length > 1)
+		{
+			for(var i = 1;i<keys.Length;i++)
+			key += ":" + keys[i].ToString();
+		}
+		AITemplate template;
+		if( msData.TryGetValue( key.ToString(), out template ))
+		{
+			return template;
+		}
+		return null;
+	}
+
+	protected static Dictionary<string, AITemplate> msData = new Dictionary<string, AITemplate>();
+
+	protected static string sCSV = string.Empty;
+
+	protected static bool sInitialized = false;
+}
