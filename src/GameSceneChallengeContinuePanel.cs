@@ -1,0 +1,46 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+// A failed challenge level: continue by a rewarded ad, or go back.
+public class GameSceneChallengeContinuePanel : PopupPanel
+{
+    private Action mOnReborn = null;
+    private Action mOnRestart = null;
+
+    public static GameSceneChallengeContinuePanel Create(Transform parent, Action onReborn, Action onRestart)
+    {
+        GameSceneChallengeContinuePanel panel = YHUtils.Instantiate("UI/Prefabs/GameSceneChallengeContinuePanel", parent).AddComponent<GameSceneChallengeContinuePanel>();
+        panel.mOnReborn = onReborn;
+        panel.mOnRestart = onRestart;
+        ChallengeManager.instance.Fail();
+        panel.Find("FailedTimesLabel").GetComponent<Text>().text = ChallengeManager.instance.currentLevelfailedTimes.ToString();
+        panel.Find("ContinueBtn").GetComponent<CustomButton>().onClick += panel.OnContinueBtnClicked;
+        panel.Find("BackBtn").GetComponent<CustomButton>().onClick += panel.OnBackBtnClicked;
+        panel.doPanelClickedAction(ShowAction.eFadeAndScale, true, 0f);
+        return panel;
+    }
+
+    private GameObject Find(string name)
+    {
+        return YHUtils.FindGameObjectByNameInAllChildren(gameObject, name);
+    }
+
+    private void OnContinueBtnClicked()
+    {
+        DieLayer.ShowRewardAd(GameManager.eAdsTag.ad_reward_game_challenge_continue, () =>
+        {
+            GameManager.getInstance().mRebornCount++;
+            Find("ContinueBtn").GetComponent<CustomButton>().setEnable(false);
+            mOnReborn();
+            Hide();
+        });
+    }
+
+    private void OnBackBtnClicked()
+    {
+        Find("BackBtn").GetComponent<CustomButton>().setEnable(false);
+        mOnRestart();
+        Hide();
+    }
+}
