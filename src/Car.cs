@@ -123,7 +123,7 @@ public abstract class Car : MonoBehaviour
         float add = Mathf.Max(0, Mathf.Min(TotalHP * rate, TotalHP - HP));
         HP += add;
         GameScene gs = GameManager.getInstance().GetGameScene();
-        if (gs) gs.ShowDeduct(IsHost, mSelfTrans.position, "+" + Mathf.RoundToInt(add), 0.3f, true);
+        if (gs && add > 0) gs.ShowDeduct(IsHost, mSelfTrans.position, "+" + Mathf.RoundToInt(add), 0.3f, true);
     }
 
     /// <summary>Called by CarBody after HP was taken off. The player's car dies at 0 HP.</summary>

@@ -90,7 +90,11 @@ public class ChallengePanel : PopupPanel
     private void OnStartBtnClicked()
     {
         mOnStart();
-        ChallengeManager.instance.Start();
+        // A run left midway (state playing) goes on at the level the panel shows.
+        if (ChallengeManager.instance.state == ChallengeManager.State.none)
+        {
+            ChallengeManager.instance.Start();
+        }
         GameScene.Enter(GameScene.SceneMode.challenge);
     }
 

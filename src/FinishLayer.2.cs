@@ -35,7 +35,9 @@ public partial class FinishLayer : PopupPanel
         new Color(0.3f, 1f, 0.4f), new Color(0.3f, 0.7f, 1f)
     };
 
-    public static FinishLayer Create(Transform parent, LevelInfoTemplate levelPre, LevelInfoTemplate levelCur, int diamondCount, Action nextCallback, Action adsCallback)
+    // adsCallback follows a watched ad straight to the next level; nextCallback ("no thanks") goes there
+    // after the interstitial (or the trial offer).
+    public static FinishLayer Create(Transform parent, LevelInfoTemplate levelPre, LevelInfoTemplate levelCur, int diamondCount, Action adsCallback, Action nextCallback)
     {
         if (sInstance == null)
         {

@@ -74,7 +74,7 @@ public partial class GameScene : SceneBase
         }
         GameManager.getInstance().ResetGameData(true);
         LoadingScene.GotoScene("GameScene", "LoadingScene");
-        PlayerPrefs.GetInt("LevelIndex", GameManager.getInstance().CurrentLevel);
+        PlayerPrefs.SetInt("LevelIndex", GameManager.getInstance().CurrentLevel);
     }
     #endregion
 

@@ -296,6 +296,7 @@ public class GameWorldMap : MonoBehaviour
         if (p.z >= Length && !mCompleted && !host.die)
         {
             mCompleted = true;
+            host.StopDrive(); // a sprint ends here, so its camera view cannot undo the finish shot
             Debug.Log("[Map] road completed");
             if (onGameCompleted != null) onGameCompleted();
         }

@@ -3,35 +3,23 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Home settings: sound and taptic switches (saved in PlayerPrefs), remove ads, restore, and the
+/// Home settings: the taptic switch (GameApplication.IsTapticImpactOpened), remove ads, restore, and the
 /// cheat trigger (five taps on the version label).
 /// </summary>
 public class HomeSetting : PopupPanel
 {
-    public const string SoundKey = "SoundOpened";
-    public const string TapticKey = "TapticOpened";
     private const int CheatTaps = 5;
 
     private Action mOnCheating;
     private int mVersionTaps = 0;
 
-    private CustomButton mSoundBtn_CustomButton;
     private CustomButton mTapticBtn_CustomButton;
     private CustomButton mNoAdsBtn_CustomButton;
     private CustomButton mRestoreBtn_CustomButton;
     private CustomButton mCloseBtn_CustomButton;
     private CustomButton mVersionLabel_CustomButton;
-    private Text mSoundLabel_Text;
     private Text mTapticLabel_Text;
 
-    public CustomButton ccSoundBtn_CustomButton
-    {
-        get
-        {
-            if (mSoundBtn_CustomButton == null) mSoundBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "SoundBtn").GetComponent<CustomButton>();
-            return mSoundBtn_CustomButton;
-        }
-    }
     public CustomButton ccTapticBtn_CustomButton
     {
         get
@@ -72,14 +60,6 @@ public class HomeSetting : PopupPanel
             return mVersionLabel_CustomButton;
         }
     }
-    public Text ccSoundLabel_Text
-    {
-        get
-        {
-            if (mSoundLabel_Text == null) mSoundLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "SoundLabel").GetComponent<Text>();
-            return mSoundLabel_Text;
-        }
-    }
     public Text ccTapticLabel_Text
     {
         get
@@ -93,7 +73,6 @@ public class HomeSetting : PopupPanel
     {
         HomeSetting panel = YHUtils.Instantiate("UI/Prefabs/HomeSetting", parent).AddComponent<HomeSetting>();
         panel.mOnCheating = onCheating;
-        panel.ccSoundBtn_CustomButton.onClick += panel.OnSoundBtnClicked;
         panel.ccTapticBtn_CustomButton.onClick += panel.OnTapticBtnClicked;
         panel.ccNoAdsBtn_CustomButton.onClick += () => GameManager.getInstance().RemoveAds(panel.Refresh);
         panel.ccRestoreBtn_CustomButton.onClick += () => GameManager.getInstance().Restore(panel.Refresh);
@@ -105,29 +84,13 @@ public class HomeSetting : PopupPanel
 
     private void Refresh()
     {
-        ccSoundLabel_Text.text = PlayerPrefs.GetInt(SoundKey, 1) == 1 ? "ON" : "OFF";
         ccTapticLabel_Text.text = GameApplication.Instance.IsTapticImpactOpened ? "ON" : "OFF";
         ccNoAdsBtn_CustomButton.gameObject.SetActive(!GameApplication.Instance.AdsDisable);
     }
 
-    private void OnSoundBtnClicked()
-    {
-        bool open = PlayerPrefs.GetInt(SoundKey, 1) != 1;
-        PlayerPrefs.SetInt(SoundKey, open ? 1 : 0);
-        PlayerPrefs.Save();
-        if (!open)
-        {
-            SampleSound2D.StopAllEffect();
-        }
-        Refresh();
-    }
-
     private void OnTapticBtnClicked()
     {
-        bool open = !GameApplication.Instance.IsTapticImpactOpened;
-        GameApplication.Instance.IsTapticImpactOpened = open;
-        PlayerPrefs.SetInt(TapticKey, open ? 1 : 0);
-        PlayerPrefs.Save();
+        GameApplication.Instance.IsTapticImpactOpened = !GameApplication.Instance.IsTapticImpactOpened;
         Refresh();
     }
 

@@ -200,6 +200,7 @@ public class UpgradeLayer : PopupPanel
         CarStuffsHelper.SetWeaponLevel(type, level + 1);
         gm.TrackWeaponLevelUp("home", weapon.key, level, level + 1, "cash", cost);
         mScene.RefreshCurrencyCount();
+        mHost.TotalHP = mHost.HP;
         mScene.ccHPLabel_Text.text = string.Format("{0:F0}", mHost.HP);
         mOnWeaponLevelUp();
         UpdatePanel();

@@ -29,6 +29,8 @@ public static class Program
             }
             Run(p);
         }
+        // Unity saves PlayerPrefs when the application quits.
+        PlayerPrefs.Save();
         return Engine.Errors.Count == 0 ? 0 : 1;
     }
 

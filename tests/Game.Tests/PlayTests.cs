@@ -1,0 +1,221 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>Cars, weapons, map and camera: open a level, the garage, play from the first touch to the finish or death.</summary>
+public class PlayTests
+{
+    private static GameObject Pad
+    {
+        get { return Engine.Find("FullScreenEvent"); }
+    }
+
+    private static CarHost Host(GameScene gs)
+    {
+        return (CarHost)gs.ccMapRoot_GameWorldMap.Host;
+    }
+
+    private static string Label(string name)
+    {
+        return Engine.Find(name).GetComponent<Text>().text;
+    }
+
+    [Fact]
+    public void OpenLevelBuildsMapCarsAndHost()
+    {
+        GameScene gs = World.Start();
+        GameWorldMap map = gs.ccMapRoot_GameWorldMap;
+        Assert.Equal("Level 1", Label("LevelNameLabel"));
+        Assert.Equal(600f, map.Length); // map01 of L001
+        Assert.Equal(3, map.AICount);
+        CarAI ai = (CarAI)map.Cars[0];
+        Assert.Equal(8f, ai.HP); // AI01: HPBase 6 + HPGrowth 2 x level 1
+        Assert.Equal(3f, ai.Power);
+        CarHost host = Host(gs);
+        Assert.Equal(160f, host.TotalHP);
+        Assert.Same(host.transform, gs.ccFollowCamera_FollowCamera.Target);
+        Assert.True(gs.ccSkillBtn.activeSelf);
+        Assert.True(gs.ccTutorial1.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void GarageShowsTheCarAndGoesBack()
+    {
+        World.Start();
+        World.Tap("CarSceneBtn");
+        World.Frames(30);
+        CarScene cs = GameManager.getInstance().GetCarScene();
+        Assert.NotNull(cs);
+        Assert.Null(GameManager.getInstance().GetGameScene());
+        Assert.Same(cs.mHost, cs.ccCarRoot_GameWorldMap.Host);
+        Assert.Equal("160", Label("HPLabel"));
+        World.Tap("BackBtn");
+        Assert.NotNull(World.WaitForScene());
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void TouchStartsDragSteersCameraFollows()
+    {
+        GameScene gs = World.Start();
+        CarHost host = Host(gs);
+        Engine.Press(Pad, new Vector2(375, 600));
+        World.Seconds(1.5f);
+        Assert.Equal(1, World.Tracked("ohayoo_game_scenemap"));
+        Assert.False(gs.ccHomeLayer.activeSelf);
+        Assert.True(gs.ccGameLayer.activeSelf);
+        Assert.Equal(15f, host.mSpeed);
+        // 150 px of 750 moves the target by Car_horizontal_move 5 / 5 = 1
+        Engine.Drag(Pad, new Vector2(525, 600));
+        World.Seconds(1);
+        Assert.Equal(1f, host.targetX, 3);
+        Assert.Equal(1f, host.transform.position.x, 1);
+        Assert.True(TutorialHelper.GetLRState());
+        Engine.Release(Pad, new Vector2(525, 600));
+        World.Seconds(1.5f);
+        Assert.Equal(6f, host.mSpeed, 1); // idle: mcf_idle_drive_rpm 8 / mcf_max_rpm 20
+        Assert.Equal(0f, gs.ccMainCameraTransform.localPosition.z, 2);
+        Engine.Press(Pad, new Vector2(525, 600));
+        World.Seconds(1.5f);
+        Assert.Equal(-2f, gs.ccMainCameraTransform.localPosition.z, 2);
+        Assert.Equal(host.transform.position.z, gs.ccFollowCamera.transform.position.z, 3);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void SkillNeedsATargetThenFiresAndRecharges()
+    {
+        GameScene gs = World.Start();
+        Engine.Press(Pad, new Vector2(375, 600));
+        World.Seconds(8.2f); // the T mark at z=120 charges it; the AI car is still out of reach
+        Assert.False(gs.ccSkillBtnProgress.activeSelf);
+        Engine.Release(Pad, new Vector2(375, 600));
+        World.Frames(1);
+        Assert.Contains("[Tips] " + StringTemplate.Tem("@3009").text, World.Log);
+        Assert.False(TutorialHelper.GetTState());
+        Engine.Press(Pad, new Vector2(375, 600));
+        World.Seconds(2.5f);
+        Engine.Release(Pad, new Vector2(375, 600));
+        World.Frames(1);
+        Assert.Equal(1, GameManager.getInstance().KillAICountTotal); // the missile's first hit
+        Assert.True(TutorialHelper.GetTState());
+        Assert.True(gs.ccSkillBtnProgress.activeSelf); // drains, then recharges over ResumeTime 8 s
+        Engine.Press(Pad, new Vector2(375, 600));
+        World.Seconds(16);
+        Assert.False(gs.ccSkillBtnProgress.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void PlayToTheFinish()
+    {
+        GameScene gs = World.Start();
+        GameManager gm = GameManager.getInstance();
+        Engine.Press(Pad, new Vector2(375, 600));
+        World.Seconds(22);
+        Assert.Equal("144", Label("HPLabel")); // the trap took 10%
+        Assert.True(TutorialHelper.GetTrapState());
+        World.Seconds(5);
+        Assert.Equal("139", Label("HPLabel")); // the oncoming AI02 rammed for 5
+        Assert.Equal("3/3", Label("KillCountLabel"));
+        Assert.Equal(4, gm.GainDiamondCount);
+        World.Seconds(8);
+        Assert.Equal("160", Label("HPLabel")); // the health pickup
+        Assert.False(gm.IsFinish);
+        World.Seconds(10);
+        Assert.True(gm.IsFinish);
+        Assert.Contains("sceneresult=1", World.Log);
+        Assert.NotNull(Engine.Find("FinishLayer"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void PlayToDeathThenRebornPlaysOn()
+    {
+        GameScene gs = World.Start(3); // ends in the standing boss car AI03
+        GameWorldMap map = gs.ccMapRoot_GameWorldMap;
+        CarHost dead = Host(gs);
+        Engine.Press(Pad, new Vector2(375, 600));
+        World.Seconds(46);
+        Assert.True(dead.die && GameManager.getInstance().IsDie);
+        Assert.Contains("failtype=car", World.Log);
+        Assert.Equal("0", Label("HPLabel"));
+        World.Tap("RebornBtn");
+        CarHost host = Host(gs);
+        Assert.NotSame(dead, host);
+        Assert.DoesNotContain(dead, map.Cars);
+        Assert.Equal(dead.DiePosition, host.transform.position);
+        Assert.Equal("160", Label("HPLabel"));
+        Engine.Press(Pad, new Vector2(375, 600)); // StartByReborn clears the boss, then a sprint
+        World.Seconds(5);
+        Assert.Single(map.Cars);
+        Assert.True(GameManager.getInstance().IsFinish);
+        // the sprint ended before the finish shot, so the camera holds it
+        Assert.Equal(new Vector3(-6f, 0f, -5f), gs.ccMainCameraTransform.localPosition);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void WeaponSharesOnFitReplaceAndLevel()
+    {
+        GameScene gs = World.Start();
+        CarHost host = Host(gs);
+        // car 100/10; front+rear blade FR_1 20/10 each in full; left+right gun LR_1 10/6 at half; top T_1 10/5
+        Assert.Equal(160f, host.HP);
+        Assert.Equal(41f, host.Power);
+        host.RefreshWeapon(0, 2); // FR_2: 30/14 each
+        World.Frames(1);
+        Assert.Equal(180f, host.HP);
+        Assert.Equal(49f, host.Power);
+        host.RefreshWeapon(1, 2); // LR_2: 14/8 at half
+        World.Frames(1);
+        Assert.Equal(184f, host.HP);
+        Assert.Equal(51f, host.Power);
+        Assert.Equal(184f, host.TotalHP);
+        host.AddWeaponLevelFront();
+        host.AddWeaponLevelRear(); // level 2: 36/17 each
+        Assert.Equal(196f, host.HP);
+        Assert.Equal(57f, host.Power);
+        host.AddWeaponLevelLeft();
+        host.AddWeaponLevelRight(); // level 2: 17/10 at half
+        Assert.Equal(199f, host.HP);
+        Assert.Equal(59f, host.Power);
+        Assert.Equal(2, CarStuffsHelper.GetWeaponLevel("FR"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void LevelsPastTheLastWrapAround()
+    {
+        World.Start(9); // 8 levels: 9 plays L001 after L008
+        Assert.Equal("Level 9", Label("LevelNameLabel"));
+        Assert.Contains("L008", World.Log);
+        Assert.Equal(3, GameManager.getInstance().GetGameScene().ccMapRoot_GameWorldMap.AICount);
+        Assert.Equal("L001", GameManager.getInstance().GetLevelInfoTemplateCur().key);
+        World.Start(16); // the last level itself: L008, a bonus road with no AI cars
+        Assert.Equal("L008", GameManager.getInstance().GetLevelInfoTemplateCur().key);
+        Assert.Equal(0, GameManager.getInstance().GetGameScene().ccMapRoot_GameWorldMap.AICount);
+        Assert.Equal("L007", GameManager.getInstance().GetLevelInfoTemplatePre().key);
+    }
+
+    [Fact]
+    public void DeathBeforeFinishBlocksTheFinish()
+    {
+        GameScene gs = World.Start();
+        CarHost host = Host(gs);
+        Engine.Press(Pad, new Vector2(375, 600));
+        World.Seconds(1);
+        host.mCarBody.Hurt(host.HP, null);
+        World.Seconds(2);
+        Assert.True(GameManager.getInstance().IsDie);
+        Assert.Contains("failtype=trap", World.Log);
+        Assert.NotNull(Engine.Find("DieLayer"));
+        GameManager.getInstance().GameFinish(0);
+        World.Seconds(1);
+        Assert.False(GameManager.getInstance().IsFinish);
+        Assert.Null(Engine.Find("FinishLayer"));
+        Assert.DoesNotContain("sceneresult=1", World.Log);
+        Assert.Empty(Engine.Errors);
+    }
+}

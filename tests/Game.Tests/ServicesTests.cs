@@ -1,0 +1,311 @@
+using System.Text.RegularExpressions;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// App start, focus, back key, currencies, ad gating and config tables (JOBS 1-3, 20-22), and the rules
+/// under them.
+/// </summary>
+public class ServicesTests
+{
+    private static string Label(string name)
+    {
+        return Engine.Find(name).GetComponent<Text>().text;
+    }
+
+    private static int Count(string text)
+    {
+        return Regex.Matches(World.Log, Regex.Escape(text)).Count;
+    }
+
+    [Fact]
+    public void AppStart_LoadsConfigPicksGroupTracksAndOpensGameScene()
+    {
+        GameScene gs = World.Start();
+        Assert.NotNull(gs);
+        Assert.False(LoadingScene.Loading);
+        Assert.Equal(60, Application.targetFrameRate);
+        Assert.Contains("[SDK] Login", World.Log);
+        Assert.Contains("[Notify] register", World.Log);
+        Assert.Contains("[Sound] 1001 -> Sound/1001", World.Log);
+        Assert.Equal(2, ItemManager.Instance.ThemesInfo.Count);
+        Assert.Equal(8, ItemManager.Instance.TotalLevel);
+        Assert.Equal(1, World.Tracked("melravan_game_init"));
+        Assert.Contains(ABTestManager.Get(), "ABCD");
+        Assert.Equal(ABTestManager.Get(), PlayerPrefs.GetString("ABTestGroup"));
+        Assert.Equal("Level 1", Label("LevelNameLabel"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void FocusChange_LosingSchedulesThreeNotifications_GainingClears()
+    {
+        World.Start();
+        YHApplication app = GameApplication.Instance;
+        Engine.SetFocus(false);
+        Assert.Equal(new[] { "Your car is fuelled up: come back and race!", "New weapons are waiting for you!", "Your daily reward is ready!" }, app.Notifications);
+        Engine.SetFocus(true);
+        Assert.Empty(app.Notifications);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void BackKey_QuitsUnlessASceneIsLoading()
+    {
+        World.Start();
+        LoadingScene.Loading = true;
+        Engine.SendKeyUp(KeyCode.Escape);
+        World.Frames(2);
+        Assert.False(Engine.QuitRequested);
+        LoadingScene.Loading = false;
+        Engine.SendKeyUp(KeyCode.Escape);
+        World.Frames(2);
+        Assert.True(Engine.QuitRequested);
+        Assert.Contains("[SDK] QuitApp", World.Log);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void Currencies_AddSpendSaveShowAndTrack()
+    {
+        World.Start();
+        GameManager gm = GameManager.getInstance();
+        World.Tap("SigninBtn");
+        World.Tap("SigninPanel/SigninBtn");
+        Assert.Equal(100, PlayerPrefs.GetInt("CashCount"));
+        Assert.Equal("100", Label("CashLabel"));
+        Assert.Contains("moneytype=cash, addorreduce=1, mchange=100, moneyleft=100, reason=Signin", World.Log);
+        // Spend: the front weapon's first upgrade costs 100.
+        World.Tap("FRBtn");
+        Assert.Equal(0, gm.GetCashCount());
+        Assert.Contains("moneytype=cash, addorreduce=0, mchange=100, moneyleft=0, reason=WeaponLevelUp", World.Log);
+        gm.AddDiamondCount(1250, "test");
+        gm.AddFlagCount(3, "test");
+        gm.GetGameScene().RefreshCurrencyCount();
+        Assert.Equal("1.2K", Label("DiamondLabel"));
+        Assert.Equal("3", Label("FlagLabel"));
+        Assert.Equal(4, World.Tracked("ohayoo_game_moneyflow"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void AdGating_BannerRewardAndInterstitialFollowAdsJson()
+    {
+        World.Start(1);
+        Assert.DoesNotContain("[Ads] banner shown", World.Log);
+        World.Start(3);
+        Assert.Contains("[Ads] banner shown", World.Log);
+        ABTestManager.abtValue = "A";
+        // Die, reborn by the rewarded ad (ad_reward_game_continue is open), die again and restart:
+        // the interstitial (ad_inter opens at level 3) plays before the reload.
+        GameManager.getInstance().GameDie(0f, "test");
+        World.Seconds(1);
+        World.Tap("DieLayer/RebornBtn");
+        Assert.Contains("[Ads] rewarded ad watched", World.Log);
+        World.Seconds(1);
+        GameManager.getInstance().GameDie(0f, "test");
+        World.Seconds(1);
+        World.Tap("DieLayer/RestartBtn");
+        Assert.Equal(1, Count("[Ads] interstitial shown"));
+        Assert.Contains("ad_position=inter_die, ad_position_type=重玩, result=success", World.Log);
+        Assert.NotNull(World.WaitForScene());
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void Interstitial_LevelGateCooldownAndAbNamedEntry()
+    {
+        World.Start(2);
+        GameManager gm = GameManager.getInstance();
+        int calls = 0;
+        ABTestManager.abtValue = "A";
+        Assert.Equal("ad_inter", gm.GetInterstitialAdsNameWithABT());
+        gm.ShowInterstitial(GameManager.eAdsTag.inter_end, () => calls++);
+        Assert.Equal(0, Count("[Ads] interstitial shown"));
+        Assert.Contains("result=failed", World.Log);
+        // Group B has its own entry, open from level 2; group C has none and falls back.
+        ABTestManager.abtValue = "C";
+        Assert.Equal("ad_inter", gm.GetInterstitialAdsNameWithABT());
+        ABTestManager.abtValue = "B";
+        Assert.Equal("ad_inter_B", gm.GetInterstitialAdsNameWithABT());
+        gm.ShowInterstitial(GameManager.eAdsTag.inter_end, () => calls++);
+        Assert.Equal(1, Count("[Ads] interstitial shown"));
+        // The cooldown is kept under the default name, so it holds for every group.
+        gm.ShowInterstitial(GameManager.eAdsTag.inter_end, () => calls++);
+        Assert.Contains("result=cd", World.Log);
+        Assert.Equal(1, Count("[Ads] interstitial shown"));
+        PlayerPrefs.SetString("ad_inter_CD", (GameManager.nowTime - 31).ToString());
+        gm.ShowInterstitial(GameManager.eAdsTag.inter_end, () => calls++);
+        Assert.Equal(2, Count("[Ads] interstitial shown"));
+        GameApplication.Instance.AdsDisable = true;
+        PlayerPrefs.DeleteKey("ad_inter_CD");
+        gm.ShowInterstitial(GameManager.eAdsTag.inter_end, () => calls++);
+        Assert.Equal(2, Count("[Ads] interstitial shown"));
+        Assert.Equal(5, calls);
+    }
+
+    [Fact]
+    public void RemoteParams_ReplaceAdsJson_RewardStatePerTag()
+    {
+        World.Fresh();
+        new GameObject("SplashNode").AddComponent<SplashNode>();
+        GameApplication.Instance.RemoteConfigJson = "{\"GameController\":{\"AdsBtnShowTime\":12}," +
+            "\"Banner\":{\"state\":0,\"open_level\":1},\"ad_reward_game_continue\":{\"state\":0,\"open_level\":1}," +
+            "\"ad_reward_game_trial\":{\"state\":1,\"open_level\":5}}";
+        PlayerPrefs.SetInt("LevelIndex", 3);
+        World.WaitForScene();
+        GameManager gm = GameManager.getInstance();
+        Assert.True(gm.RemoteParamsIsRefresh);
+        Assert.Equal(12f, gm.GC_AdsBtnShowTime);
+        Assert.DoesNotContain("[Ads] banner shown", World.Log);
+        Assert.False(gm.GetCanRewardAds(GameManager.eAdsTag.ad_reward_game_continue));
+        Assert.False(gm.GetCanRewardAds(GameManager.eAdsTag.ad_reward_game_trial));
+        gm.CurrentLevel = 5;
+        Assert.True(gm.GetCanRewardAds(GameManager.eAdsTag.ad_reward_game_trial));
+        // A tag the config does not name answers the caller's default.
+        Assert.False(gm.GetCanRewardAds(GameManager.eAdsTag.ad_reward_game_finish));
+        Assert.True(gm.GetCanRewardAds(GameManager.eAdsTag.ad_reward_game_finish, true));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void ConfigTables_LoadFromResourcesWithTheirLinks()
+    {
+        World.Start();
+        Assert.Equal("Level {0}", StringTemplate.Tem("@3001").text);
+        Assert.Equal("Your daily reward is ready!", MessageTemplate.Tem("notify:fourthday").text.text);
+        WeaponTemplate t1 = WeaponTemplate.Tem("T_1");
+        Assert.Equal(3, t1.Type);
+        Assert.Equal(8f, t1.ResumeTime);
+        Assert.Equal("Gunner02", t1.Characters.PrefabsName);
+        Assert.Equal(6, WeaponTemplate.Lis().Count);
+        Assert.Same(CarTemplate.Tem("0002"), HostTemplate.Tem("0002").car);
+        Assert.Equal(150f, CarTemplate.Tem("0002").HP_1);
+        Assert.Equal("T_2", CarStuffTemplate.Tem("0001_WT0002").Weapon.key);
+        Assert.Equal(-1, StoreTemplate.Tem("CAR_2").Slot);
+        Assert.Equal("hitObstacle:1", LevelInfoTemplate.Tem("L002").UrgentTask);
+        Assert.Null(LevelInfoTemplate.Tem("L001").UrgentTask);
+        Assert.Equal("3", LevelInfoTemplate.Tem("L004").LevelType);
+        Assert.Equal(4, ThemeTemplate.Tem("T02").LevelsList.Count);
+        Assert.Equal(100f, GlobalTemplate.Tem("FinishGiftCash_1").value);
+        Assert.Equal("9022", CombKillTemplate.Tem("2").soundKey);
+        Assert.Equal(50, SigninTemplate.Tem("7").RewardCount);
+        Assert.Equal("Car_AI03", AITemplate.Tem("AI03").PrefabsName);
+        Assert.Equal("Gunner01", CharacterTemplate.Tem("C001").PrefabsName);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void Templates_LisMatchesWholeKeyParts_TemJoinsKeys()
+    {
+        World.Start();
+        Assert.Equal(3, LevelInfoTemplate.Lis("challenge").Count);
+        Assert.Single(LevelInfoTemplate.Lis("challenge", 2));
+        Assert.Equal(11, LevelInfoTemplate.Lis().Count);
+        Assert.Equal("challenge:2", LevelInfoTemplate.Tem("challenge", 2).key);
+        Assert.Null(LevelInfoTemplate.Tem("challenge"));
+        // "FR_1" is one key part: a prefix inside it does not match.
+        Assert.Empty(WeaponTemplate.Lis("FR"));
+        Assert.Single(WeaponTemplate.Lis("FR_1"));
+        Assert.Null(StoreTemplate.Tem("nope"));
+    }
+
+    [Fact]
+    public void LevelLookup_WalksThemes_WrapsPastTheLast()
+    {
+        World.Start();
+        GameManager gm = GameManager.getInstance();
+        Assert.Null(gm.GetLevelInfoTemplate(0));
+        Assert.Equal("L004", gm.GetLevelInfoTemplate(4).key);
+        Assert.Equal(1, gm.CurrentThemeIndex);
+        Assert.Equal("L005", gm.GetLevelInfoTemplate(5).key);
+        Assert.Equal(2, gm.CurrentThemeIndex);
+        Assert.Equal(1, gm.CurrentMiniIndex);
+        Assert.Null(gm.GetLevelInfoTemplate(9));
+        gm.CurrentLevel = 1;
+        Assert.Null(gm.GetLevelInfoTemplatePre());
+        gm.CurrentLevel = 9;
+        Assert.Equal("L008", gm.GetLevelInfoTemplatePre().key);
+        Assert.Equal("L001", gm.GetLevelInfoTemplateCur().key);
+        gm.CurrentLevel = 16;
+        Assert.Equal(8, gm.GetFakeLevelIndex(true));
+        gm.CurrentLevel = 17;
+        Assert.Equal(1, gm.GetFakeLevelIndex(true));
+        Assert.Equal(8, gm.GetFakeLevelIndex(false));
+    }
+
+    [Fact]
+    public void Signin_LocksUntilNextLocalMidnight_CountIsClamped()
+    {
+        World.Start();
+        GameManager gm = GameManager.getInstance();
+        Assert.True(gm.canSignin);
+        gm.signinTimes = 1;
+        Assert.False(gm.canSignin);
+        long next = GameManager.nextDay00Time;
+        Assert.Equal(next.ToString(), PlayerPrefs.GetString("__next_signin_time__"));
+        Assert.Equal(0, next % 86400);
+        Assert.InRange(gm.signinRemainingTimes, 1, 86400);
+        // Saved: a new session is still locked; once midnight has passed it may sign in again.
+        GameManager.Clear();
+        Assert.False(GameManager.getInstance().canSignin);
+        Assert.Equal(1, GameManager.getInstance().signinTimes);
+        PlayerPrefs.SetString("__next_signin_time__", (GameManager.nowTime - 1).ToString());
+        PlayerPrefs.SetInt("__signin__times__", 99);
+        GameManager.Clear();
+        Assert.True(GameManager.getInstance().canSignin);
+        Assert.Equal(SigninTemplate.Lis().Count, GameManager.getInstance().signinTimes);
+    }
+
+    [Fact]
+    public void KM_ShortensThousandsAndMillions()
+    {
+        Assert.Equal("0", KMHelper.KM(0));
+        Assert.Equal("999", KMHelper.KM(999));
+        Assert.Equal("1K", KMHelper.KM(1000));
+        Assert.Equal("1.2K", KMHelper.KM(1299));
+        Assert.Equal("999.9K", KMHelper.KM(999999));
+        Assert.Equal("1M", KMHelper.KM(1000000));
+        Assert.Equal("3.4M", KMHelper.KM(3456789));
+    }
+
+    [Fact]
+    public void ZJHelper_CooldownInPlayerPrefs_ColorParsing()
+    {
+        World.Fresh();
+        Assert.True(ZJHelper.GetTimeIsOut("k", 60));
+        ZJHelper.SetNowTime("k");
+        Assert.False(ZJHelper.GetTimeIsOut("k", 60));
+        Assert.True(ZJHelper.GetTimeIsOut("k", 0));
+        PlayerPrefs.SetString("k", (GameManager.nowTime - 60).ToString());
+        Assert.True(ZJHelper.GetTimeIsOut("k", 60));
+        Color c = ZJHelper.GetColorByString("#FF000080");
+        Assert.Equal(1f, c.r);
+        Assert.Equal(0f, c.g);
+        Assert.Equal(128 / 255f, c.a);
+        Assert.Equal(1f, ZJHelper.GetColorByString("9CC8E6").a);
+        Assert.Equal(Color.white, ZJHelper.GetColorByString("bad"));
+    }
+
+    [Fact]
+    public void ABTest_KeepsTheSavedGroup_PicksByWeight()
+    {
+        World.Fresh();
+        PlayerPrefs.SetString("ABTestGroup", "C");
+        ABTestManager.SetWithWeights(5, 1, 1, 1);
+        Assert.Equal("C", ABTestManager.Get());
+        int a = 0;
+        for (int i = 0; i < 800; i++)
+        {
+            PlayerPrefs.DeleteKey("ABTestGroup");
+            ABTestManager.SetWithWeights(5, 1, 1, 1);
+            a += ABTestManager.Get() == "A" ? 1 : 0;
+            Assert.Contains(ABTestManager.Get(), "ABCD");
+        }
+        Assert.InRange(a, 440, 560);
+        PlayerPrefs.DeleteKey("ABTestGroup");
+        ABTestManager.SetWithWeights(0, 0, 1);
+        Assert.Equal("C", ABTestManager.Get());
+    }
+}
