@@ -21,7 +21,8 @@ public class ChallengePanel : PopupPanel
     {
         get
         {
-            if (mStartBtn_CustomButton == null) mStartBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "StartBtn").GetComponent<CustomButton>();
+            if (mStartBtn_CustomButton == null)
+                mStartBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "StartBtn").GetComponent<CustomButton>();
             return mStartBtn_CustomButton;
         }
     }
@@ -29,7 +30,8 @@ public class ChallengePanel : PopupPanel
     {
         get
         {
-            if (mGetBtn_CustomButton == null) mGetBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "GetBtn").GetComponent<CustomButton>();
+            if (mGetBtn_CustomButton == null)
+                mGetBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "GetBtn").GetComponent<CustomButton>();
             return mGetBtn_CustomButton;
         }
     }
@@ -37,7 +39,8 @@ public class ChallengePanel : PopupPanel
     {
         get
         {
-            if (mCloseBtn_CustomButton == null) mCloseBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CloseBtn").GetComponent<CustomButton>();
+            if (mCloseBtn_CustomButton == null)
+                mCloseBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CloseBtn").GetComponent<CustomButton>();
             return mCloseBtn_CustomButton;
         }
     }
@@ -45,7 +48,8 @@ public class ChallengePanel : PopupPanel
     {
         get
         {
-            if (mLevelLabel_Text == null) mLevelLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "LevelLabel").GetComponent<Text>();
+            if (mLevelLabel_Text == null)
+                mLevelLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "LevelLabel").GetComponent<Text>();
             return mLevelLabel_Text;
         }
     }
@@ -53,7 +57,8 @@ public class ChallengePanel : PopupPanel
     {
         get
         {
-            if (mStateLabel_Text == null) mStateLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "StateLabel").GetComponent<Text>();
+            if (mStateLabel_Text == null)
+                mStateLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "StateLabel").GetComponent<Text>();
             return mStateLabel_Text;
         }
     }

@@ -20,7 +20,8 @@ public class ContentInfoBox : PopupPanel
     {
         get
         {
-            if (mOkBtn_CustomButton == null) mOkBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "OkBtn").GetComponent<CustomButton>();
+            if (mOkBtn_CustomButton == null)
+                mOkBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "OkBtn").GetComponent<CustomButton>();
             return mOkBtn_CustomButton;
         }
     }
@@ -28,7 +29,8 @@ public class ContentInfoBox : PopupPanel
     {
         get
         {
-            if (mCloseBtn_CustomButton == null) mCloseBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CloseBtn").GetComponent<CustomButton>();
+            if (mCloseBtn_CustomButton == null)
+                mCloseBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CloseBtn").GetComponent<CustomButton>();
             return mCloseBtn_CustomButton;
         }
     }
@@ -36,7 +38,8 @@ public class ContentInfoBox : PopupPanel
     {
         get
         {
-            if (mTitleLabel_Text == null) mTitleLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "TitleLabel").GetComponent<Text>();
+            if (mTitleLabel_Text == null)
+                mTitleLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "TitleLabel").GetComponent<Text>();
             return mTitleLabel_Text;
         }
     }
@@ -44,7 +47,8 @@ public class ContentInfoBox : PopupPanel
     {
         get
         {
-            if (mContentLabel_Text == null) mContentLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "ContentLabel").GetComponent<Text>();
+            if (mContentLabel_Text == null)
+                mContentLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "ContentLabel").GetComponent<Text>();
             return mContentLabel_Text;
         }
     }
@@ -52,7 +56,8 @@ public class ContentInfoBox : PopupPanel
     {
         get
         {
-            if (mOkBtnLabel_Text == null) mOkBtnLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "OkBtnLabel").GetComponent<Text>();
+            if (mOkBtnLabel_Text == null)
+                mOkBtnLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "OkBtnLabel").GetComponent<Text>();
             return mOkBtnLabel_Text;
         }
     }

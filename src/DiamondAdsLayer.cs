@@ -20,7 +20,8 @@ public class DiamondAdsLayer : PopupPanel
     {
         get
         {
-            if (mAdsBtn_CustomButton == null) mAdsBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "AdsBtn").GetComponent<CustomButton>();
+            if (mAdsBtn_CustomButton == null)
+                mAdsBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "AdsBtn").GetComponent<CustomButton>();
             return mAdsBtn_CustomButton;
         }
     }
@@ -28,7 +29,8 @@ public class DiamondAdsLayer : PopupPanel
     {
         get
         {
-            if (mCloseBtn_CustomButton == null) mCloseBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CloseBtn").GetComponent<CustomButton>();
+            if (mCloseBtn_CustomButton == null)
+                mCloseBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CloseBtn").GetComponent<CustomButton>();
             return mCloseBtn_CustomButton;
         }
     }
@@ -36,7 +38,8 @@ public class DiamondAdsLayer : PopupPanel
     {
         get
         {
-            if (mCountLabel_Text == null) mCountLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CountLabel").GetComponent<Text>();
+            if (mCountLabel_Text == null)
+                mCountLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CountLabel").GetComponent<Text>();
             return mCountLabel_Text;
         }
     }
@@ -55,7 +58,7 @@ public class DiamondAdsLayer : PopupPanel
 
     private void OnAdsBtnClicked()
     {
-        DieLayer.ShowRewardAd(mAdsTag, () =>
+        ShowRewardAd(mAdsTag, () =>
         {
             GameManager gm = GameManager.getInstance();
             SampleSound2D.PlayEffect("1007");

@@ -22,35 +22,6 @@ public class DieLayer : PopupPanel
         return YHUtils.FindGameObjectByNameInAllChildren(gameObject, name).GetComponent<CustomButton>();
     }
 
-    // The shared rewarded-ad gate: onWatched runs only when the tag is open and the ad was watched.
-    public static void ShowRewardAd(GameManager.eAdsTag tag, Action onWatched)
-    {
-        GameManager gm = GameManager.getInstance();
-        bool isInTime = gm.GetCanRewardAds(tag, false);
-        gm.TrackAdButtonClick(tag);
-        if (GameApplication.Instance.IsIncentivizedAdAvailable() && isInTime)
-        {
-            gm.TrackAdShow(tag);
-            GameApplication.Instance.ShowIncentivizedAd((b) =>
-            {
-                gm.TrackAdShowEnd(tag, b ? "success" : "interrupt");
-                if (b)
-                {
-                    onWatched();
-                }
-                else
-                {
-                    Tips.Show(StringTemplate.Tem("@10002").text);
-                }
-            }, 5f);
-        }
-        else
-        {
-            gm.TrackAdShowEnd(tag, "failed");
-            Tips.Show(StringTemplate.Tem("@10001").text);
-        }
-    }
-
     private void OnRebornBtnClicked()
     {
         ShowRewardAd(GameManager.eAdsTag.ad_reward_game_continue, () =>

@@ -28,7 +28,7 @@ public class GameSceneChallengeContinuePanel : PopupPanel
 
     private void OnContinueBtnClicked()
     {
-        DieLayer.ShowRewardAd(GameManager.eAdsTag.ad_reward_game_challenge_continue, () =>
+        ShowRewardAd(GameManager.eAdsTag.ad_reward_game_challenge_continue, () =>
         {
             GameManager.getInstance().mRebornCount++;
             Find("ContinueBtn").GetComponent<CustomButton>().setEnable(false);

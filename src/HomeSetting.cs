@@ -24,7 +24,8 @@ public class HomeSetting : PopupPanel
     {
         get
         {
-            if (mTapticBtn_CustomButton == null) mTapticBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "TapticBtn").GetComponent<CustomButton>();
+            if (mTapticBtn_CustomButton == null)
+                mTapticBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "TapticBtn").GetComponent<CustomButton>();
             return mTapticBtn_CustomButton;
         }
     }
@@ -32,7 +33,8 @@ public class HomeSetting : PopupPanel
     {
         get
         {
-            if (mNoAdsBtn_CustomButton == null) mNoAdsBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "NoAdsBtn").GetComponent<CustomButton>();
+            if (mNoAdsBtn_CustomButton == null)
+                mNoAdsBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "NoAdsBtn").GetComponent<CustomButton>();
             return mNoAdsBtn_CustomButton;
         }
     }
@@ -40,7 +42,8 @@ public class HomeSetting : PopupPanel
     {
         get
         {
-            if (mRestoreBtn_CustomButton == null) mRestoreBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "RestoreBtn").GetComponent<CustomButton>();
+            if (mRestoreBtn_CustomButton == null)
+                mRestoreBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "RestoreBtn").GetComponent<CustomButton>();
             return mRestoreBtn_CustomButton;
         }
     }
@@ -48,7 +51,8 @@ public class HomeSetting : PopupPanel
     {
         get
         {
-            if (mCloseBtn_CustomButton == null) mCloseBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CloseBtn").GetComponent<CustomButton>();
+            if (mCloseBtn_CustomButton == null)
+                mCloseBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CloseBtn").GetComponent<CustomButton>();
             return mCloseBtn_CustomButton;
         }
     }
@@ -56,7 +60,8 @@ public class HomeSetting : PopupPanel
     {
         get
         {
-            if (mVersionLabel_CustomButton == null) mVersionLabel_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "VersionLabel").GetComponent<CustomButton>();
+            if (mVersionLabel_CustomButton == null)
+                mVersionLabel_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "VersionLabel").GetComponent<CustomButton>();
             return mVersionLabel_CustomButton;
         }
     }
@@ -64,7 +69,8 @@ public class HomeSetting : PopupPanel
     {
         get
         {
-            if (mTapticLabel_Text == null) mTapticLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "TapticLabel").GetComponent<Text>();
+            if (mTapticLabel_Text == null)
+                mTapticLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "TapticLabel").GetComponent<Text>();
             return mTapticLabel_Text;
         }
     }

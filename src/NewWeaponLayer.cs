@@ -16,7 +16,8 @@ public class NewWeaponLayer : PopupPanel
     {
         get
         {
-            if (mGoBtn_CustomButton == null) mGoBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "GoBtn").GetComponent<CustomButton>();
+            if (mGoBtn_CustomButton == null)
+                mGoBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "GoBtn").GetComponent<CustomButton>();
             return mGoBtn_CustomButton;
         }
     }
@@ -24,7 +25,8 @@ public class NewWeaponLayer : PopupPanel
     {
         get
         {
-            if (mCloseBtn_CustomButton == null) mCloseBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CloseBtn").GetComponent<CustomButton>();
+            if (mCloseBtn_CustomButton == null)
+                mCloseBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CloseBtn").GetComponent<CustomButton>();
             return mCloseBtn_CustomButton;
         }
     }
@@ -32,7 +34,8 @@ public class NewWeaponLayer : PopupPanel
     {
         get
         {
-            if (mWeaponIcon_Image == null) mWeaponIcon_Image = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "WeaponIcon").GetComponent<Image>();
+            if (mWeaponIcon_Image == null)
+                mWeaponIcon_Image = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "WeaponIcon").GetComponent<Image>();
             return mWeaponIcon_Image;
         }
     }
@@ -40,7 +43,8 @@ public class NewWeaponLayer : PopupPanel
     {
         get
         {
-            if (mCostLabel_Text == null) mCostLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CostLabel").GetComponent<Text>();
+            if (mCostLabel_Text == null)
+                mCostLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CostLabel").GetComponent<Text>();
             return mCostLabel_Text;
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using DG.Tweening;
 using UnityEngine;
 
@@ -78,6 +79,35 @@ public class PopupPanel : MonoBehaviour
         if (action == ShowAction.eFadeAndScale)
         {
             transform.DOScale(0.8f, kDuration).SetDelay(delay).SetUpdate(true).SetId(this);
+        }
+    }
+
+    // The shared rewarded-ad gate: onWatched runs only when the tag is open and the ad was watched.
+    protected static void ShowRewardAd(GameManager.eAdsTag tag, Action onWatched)
+    {
+        GameManager gm = GameManager.getInstance();
+        bool isInTime = gm.GetCanRewardAds(tag, false);
+        gm.TrackAdButtonClick(tag);
+        if (GameApplication.Instance.IsIncentivizedAdAvailable() && isInTime)
+        {
+            gm.TrackAdShow(tag);
+            GameApplication.Instance.ShowIncentivizedAd((b) =>
+            {
+                gm.TrackAdShowEnd(tag, b ? "success" : "interrupt");
+                if (b)
+                {
+                    onWatched();
+                }
+                else
+                {
+                    Tips.Show(StringTemplate.Tem("@10002").text);
+                }
+            }, 5f);
+        }
+        else
+        {
+            gm.TrackAdShowEnd(tag, "failed");
+            Tips.Show(StringTemplate.Tem("@10001").text);
         }
     }
 }

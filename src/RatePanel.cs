@@ -15,7 +15,8 @@ public class RatePanel : PopupPanel
     {
         get
         {
-            if (mLikeBtn_CustomButton == null) mLikeBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "LikeBtn").GetComponent<CustomButton>();
+            if (mLikeBtn_CustomButton == null)
+                mLikeBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "LikeBtn").GetComponent<CustomButton>();
             return mLikeBtn_CustomButton;
         }
     }
@@ -23,7 +24,8 @@ public class RatePanel : PopupPanel
     {
         get
         {
-            if (mDislikeBtn_CustomButton == null) mDislikeBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "DislikeBtn").GetComponent<CustomButton>();
+            if (mDislikeBtn_CustomButton == null)
+                mDislikeBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "DislikeBtn").GetComponent<CustomButton>();
             return mDislikeBtn_CustomButton;
         }
     }

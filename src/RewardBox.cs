@@ -14,7 +14,8 @@ public class RewardBox : PopupPanel
     {
         get
         {
-            if (mGetBtn_CustomButton == null) mGetBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "GetBtn").GetComponent<CustomButton>();
+            if (mGetBtn_CustomButton == null)
+                mGetBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "GetBtn").GetComponent<CustomButton>();
             return mGetBtn_CustomButton;
         }
     }
@@ -22,7 +23,8 @@ public class RewardBox : PopupPanel
     {
         get
         {
-            if (mCountLabel_Text == null) mCountLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CountLabel").GetComponent<Text>();
+            if (mCountLabel_Text == null)
+                mCountLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CountLabel").GetComponent<Text>();
             return mCountLabel_Text;
         }
     }

@@ -19,7 +19,8 @@ public class SigninPanel : PopupPanel
     {
         get
         {
-            if (mSigninBtn_CustomButton == null) mSigninBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "SigninBtn").GetComponent<CustomButton>();
+            if (mSigninBtn_CustomButton == null)
+                mSigninBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "SigninBtn").GetComponent<CustomButton>();
             return mSigninBtn_CustomButton;
         }
     }
@@ -27,7 +28,8 @@ public class SigninPanel : PopupPanel
     {
         get
         {
-            if (mCloseBtn_CustomButton == null) mCloseBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CloseBtn").GetComponent<CustomButton>();
+            if (mCloseBtn_CustomButton == null)
+                mCloseBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CloseBtn").GetComponent<CustomButton>();
             return mCloseBtn_CustomButton;
         }
     }
@@ -35,7 +37,8 @@ public class SigninPanel : PopupPanel
     {
         get
         {
-            if (mRewardLabel_Text == null) mRewardLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "RewardLabel").GetComponent<Text>();
+            if (mRewardLabel_Text == null)
+                mRewardLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "RewardLabel").GetComponent<Text>();
             return mRewardLabel_Text;
         }
     }
@@ -43,7 +46,8 @@ public class SigninPanel : PopupPanel
     {
         get
         {
-            if (mTimeLabel_Text == null) mTimeLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "TimeLabel").GetComponent<Text>();
+            if (mTimeLabel_Text == null)
+                mTimeLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "TimeLabel").GetComponent<Text>();
             return mTimeLabel_Text;
         }
     }

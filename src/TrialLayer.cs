@@ -21,7 +21,8 @@ public class TrialLayer : PopupPanel
     {
         get
         {
-            if (mTryBtn_CustomButton == null) mTryBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "TryBtn").GetComponent<CustomButton>();
+            if (mTryBtn_CustomButton == null)
+                mTryBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "TryBtn").GetComponent<CustomButton>();
             return mTryBtn_CustomButton;
         }
     }
@@ -29,7 +30,8 @@ public class TrialLayer : PopupPanel
     {
         get
         {
-            if (mGetBtn_CustomButton == null) mGetBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "GetBtn").GetComponent<CustomButton>();
+            if (mGetBtn_CustomButton == null)
+                mGetBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "GetBtn").GetComponent<CustomButton>();
             return mGetBtn_CustomButton;
         }
     }
@@ -37,7 +39,8 @@ public class TrialLayer : PopupPanel
     {
         get
         {
-            if (mCloseBtn_CustomButton == null) mCloseBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CloseBtn").GetComponent<CustomButton>();
+            if (mCloseBtn_CustomButton == null)
+                mCloseBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "CloseBtn").GetComponent<CustomButton>();
             return mCloseBtn_CustomButton;
         }
     }
@@ -45,7 +48,8 @@ public class TrialLayer : PopupPanel
     {
         get
         {
-            if (mWeaponIcon_Image == null) mWeaponIcon_Image = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "WeaponIcon").GetComponent<Image>();
+            if (mWeaponIcon_Image == null)
+                mWeaponIcon_Image = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "WeaponIcon").GetComponent<Image>();
             return mWeaponIcon_Image;
         }
     }
@@ -67,7 +71,7 @@ public class TrialLayer : PopupPanel
 
     private void OnTryBtnClicked()
     {
-        DieLayer.ShowRewardAd(GameManager.eAdsTag.ad_reward_game_trial, () => Finish(mOnTry));
+        ShowRewardAd(GameManager.eAdsTag.ad_reward_game_trial, () => Finish(mOnTry));
     }
 
     private void Finish(Action callback)

@@ -30,7 +30,8 @@ public class UpgradeLayer : PopupPanel
     {
         get
         {
-            if (mFRBtn_CustomButton == null) mFRBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "FRBtn").GetComponent<CustomButton>();
+            if (mFRBtn_CustomButton == null)
+                mFRBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "FRBtn").GetComponent<CustomButton>();
             return mFRBtn_CustomButton;
         }
     }
@@ -38,7 +39,8 @@ public class UpgradeLayer : PopupPanel
     {
         get
         {
-            if (mLRBtn_CustomButton == null) mLRBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "LRBtn").GetComponent<CustomButton>();
+            if (mLRBtn_CustomButton == null)
+                mLRBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "LRBtn").GetComponent<CustomButton>();
             return mLRBtn_CustomButton;
         }
     }
@@ -46,7 +48,8 @@ public class UpgradeLayer : PopupPanel
     {
         get
         {
-            if (mTBtn_CustomButton == null) mTBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "TBtn").GetComponent<CustomButton>();
+            if (mTBtn_CustomButton == null)
+                mTBtn_CustomButton = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "TBtn").GetComponent<CustomButton>();
             return mTBtn_CustomButton;
         }
     }
@@ -54,7 +57,8 @@ public class UpgradeLayer : PopupPanel
     {
         get
         {
-            if (mFRLevelLabel_Text == null) mFRLevelLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "FRLevelLabel").GetComponent<Text>();
+            if (mFRLevelLabel_Text == null)
+                mFRLevelLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "FRLevelLabel").GetComponent<Text>();
             return mFRLevelLabel_Text;
         }
     }
@@ -62,7 +66,8 @@ public class UpgradeLayer : PopupPanel
     {
         get
         {
-            if (mLRLevelLabel_Text == null) mLRLevelLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "LRLevelLabel").GetComponent<Text>();
+            if (mLRLevelLabel_Text == null)
+                mLRLevelLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "LRLevelLabel").GetComponent<Text>();
             return mLRLevelLabel_Text;
         }
     }
@@ -70,7 +75,8 @@ public class UpgradeLayer : PopupPanel
     {
         get
         {
-            if (mTLevelLabel_Text == null) mTLevelLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "TLevelLabel").GetComponent<Text>();
+            if (mTLevelLabel_Text == null)
+                mTLevelLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "TLevelLabel").GetComponent<Text>();
             return mTLevelLabel_Text;
         }
     }
@@ -78,7 +84,8 @@ public class UpgradeLayer : PopupPanel
     {
         get
         {
-            if (mFRCostLabel_Text == null) mFRCostLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "FRCostLabel").GetComponent<Text>();
+            if (mFRCostLabel_Text == null)
+                mFRCostLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "FRCostLabel").GetComponent<Text>();
             return mFRCostLabel_Text;
         }
     }
@@ -86,7 +93,8 @@ public class UpgradeLayer : PopupPanel
     {
         get
         {
-            if (mLRCostLabel_Text == null) mLRCostLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "LRCostLabel").GetComponent<Text>();
+            if (mLRCostLabel_Text == null)
+                mLRCostLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "LRCostLabel").GetComponent<Text>();
             return mLRCostLabel_Text;
         }
     }
@@ -94,7 +102,8 @@ public class UpgradeLayer : PopupPanel
     {
         get
         {
-            if (mTCostLabel_Text == null) mTCostLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "TCostLabel").GetComponent<Text>();
+            if (mTCostLabel_Text == null)
+                mTCostLabel_Text = YHUtils.FindGameObjectByNameInAllChildren(this.gameObject, "TCostLabel").GetComponent<Text>();
             return mTCostLabel_Text;
         }
     }
