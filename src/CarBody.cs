@@ -47,7 +47,11 @@ public class CarBody : MonoBehaviour
         damage *= DamageRate;
         mCar.HP -= damage;
         GameScene gs = GameManager.getInstance().GetGameScene();
-        if (gs) gs.ShowDeduct(mCar.IsHost, transform.position, "-" + Mathf.CeilToInt(damage), 0.3f);
+        if (gs)
+        {
+            gs.ShowDeduct(mCar.IsHost, transform.position, "-" + Mathf.CeilToInt(damage), 0.3f);
+            if (mCar.IsHost) GameManager.getInstance().TapticImpact(YHApplication.TapticImpactType.Medium);
+        }
         mCar.OnHurt(attacker);
     }
 }

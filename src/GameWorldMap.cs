@@ -224,6 +224,7 @@ public class GameWorldMap : MonoBehaviour
         {
             gs.RefreshKillLayer(ai.VehicleType);
             gs.ShowCombKill(mComb);
+            gm.TapticImpact(YHApplication.TapticImpactType.Heavy);
             gm.FlyDiamondByPos(ai.mSelfTrans, false);
         }
         Cars.Remove(ai);

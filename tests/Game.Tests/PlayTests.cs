@@ -218,4 +218,33 @@ public class PlayTests
         Assert.DoesNotContain("sceneresult=1", World.Log);
         Assert.Empty(Engine.Errors);
     }
+
+    private static bool Shakes(Transform t)
+    {
+        bool moved = false;
+        for (int i = 0; i < 30; i++)
+        {
+            World.Frames(1);
+            moved |= t.localPosition.sqrMagnitude > 0;
+        }
+        return moved;
+    }
+
+    [Fact]
+    public void AHitShakesTheCameraOnlyWithTapticOn()
+    {
+        GameScene gs = World.Start();
+        CarHost host = Host(gs);
+        Transform shake = gs.ccShakeCamera_Transform;
+        Engine.Press(Pad, new Vector2(375, 600));
+        World.Frames(5);
+        host.mCarBody.Hurt(1, null);
+        Assert.True(Shakes(shake));
+        World.Seconds(1);
+        Assert.Equal(Vector3.zero, shake.localPosition);
+        GameApplication.Instance.IsTapticImpactOpened = false;
+        host.mCarBody.Hurt(1, null);
+        Assert.False(Shakes(shake));
+        Assert.Equal(158f, host.HP);
+    }
 }
