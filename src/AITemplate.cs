@@ -41,11 +41,7 @@ public class AITemplate
 		string[]  lines = sCSV.Split( new[] { "%-%\n" }, StringSplitOptions.None );
 		for( int i = 0; i < lines.Length; ++i )
 		{
-			// A last row that still ends with "%-%" (or "\r") is accepted; blank rows are skipped.
-			string line = lines[i].TrimEnd('\r', '\n');
-			if (line.EndsWith("%-%")) line = line.Substring(0, line.Length - 3);
-			if (line.Trim() == string.Empty) continue;
-			string[] values = line.Split( new[] { "%^%" }, StringSplitOptions.None );
+			string[] values = lines[i].Split( new[] { "%^%" }, StringSplitOptions.None );
 			AITemplate template = new AITemplate();
 			template.key = values[0];
 			template.PrefabsName = values[1];

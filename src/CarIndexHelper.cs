@@ -18,12 +18,6 @@ public static class CarIndexHelper
         return PlayerPrefs.GetInt("UsedCar", 1);
     }
 
-    public static void SetUsed(int index)
-    {
-        PlayerPrefs.SetInt("UsedCar", index);
-        PlayerPrefs.Save();
-    }
-
     public static void ClearTrial()
     {
         GameManager.getInstance().TrialCarIndex = 0;

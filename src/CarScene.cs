@@ -53,12 +53,6 @@ public class CarScene : SceneBase
         ccHPLabel_Text.text = string.Format("{0:F0}", mHost.HP);
     }
 
-    private void OnDestroy()
-    {
-        // The idle bob loops by id; stop it with the scene so it never touches destroyed parts.
-        DG.Tweening.DOTween.Kill("CarTrunkIdle");
-    }
-
     private void OnBackBtnClicked()
     {
         GameScene.Enter(GameScene.SceneMode.normal);

@@ -45,12 +45,6 @@ public static class CarStuffsHelper
         return string.Format("{0}_{1}_{2}", GetUsedFR(), GetUsedLR(), GetUsedT());
     }
 
-    public static void SetUsed(int slot, int index)
-    {
-        PlayerPrefs.SetInt("UsedWeapon_" + slot, index);
-        PlayerPrefs.Save();
-    }
-
     public static void SetTrial(int slot, int index)
     {
         GameManager.getInstance().TrialWeaponSlot = slot;

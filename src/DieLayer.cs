@@ -17,11 +17,6 @@ public class DieLayer : PopupPanel
         return layer;
     }
 
-    private CustomButton Button(string name)
-    {
-        return YHUtils.FindGameObjectByNameInAllChildren(gameObject, name).GetComponent<CustomButton>();
-    }
-
     private void OnRebornBtnClicked()
     {
         ShowRewardAd(GameManager.eAdsTag.ad_reward_game_continue, () =>

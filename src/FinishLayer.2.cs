@@ -50,11 +50,6 @@ public partial class FinishLayer : PopupPanel
         return sInstance;
     }
 
-    private GameObject Find(string name)
-    {
-        return YHUtils.FindGameObjectByNameInAllChildren(gameObject, name);
-    }
-
     private void SetUp()
     {
         ChooseGift();
@@ -122,7 +117,7 @@ public partial class FinishLayer : PopupPanel
     {
         ccAdsBtn_CustomButton.setEnable(enable);
         ccNoThanksBtn_CustomButton.setEnable(enable);
-        Find("GNextBtn").GetComponent<CustomButton>().setEnable(enable);
+        Button("GNextBtn").setEnable(enable);
     }
 
     // The level's car, else its weapon (OpenLevel == the finished level, still locked) is the gift; otherwise
@@ -156,7 +151,6 @@ public partial class FinishLayer : PopupPanel
         GiftCashCount = (int)gm.GetGlobalTemplateABTString("FinishGiftCash");
         GiftDiamondCount = (int)gm.GetGlobalTemplateABTString("FinishGiftDiamond");
         BoxTag = GotWeaponInfo != null ? "weapon" : (level % 3 == 0 ? "diamond" : "cash");
-        IsDiamond = false;
 
         if (GotWeaponInfo != null && PlayerPrefs.GetInt(cFirstFreeKey, 0) == 0)
         {
@@ -208,7 +202,7 @@ public partial class FinishLayer : PopupPanel
         {
             if (mNoThanksBtn_CustomButton == null)
             {
-                mNoThanksBtn_CustomButton = Find("NoThanksBtn").GetComponent<CustomButton>();
+                mNoThanksBtn_CustomButton = Button("NoThanksBtn");
             }
             return mNoThanksBtn_CustomButton;
         }
@@ -219,7 +213,7 @@ public partial class FinishLayer : PopupPanel
         {
             if (mAdsBtn_CustomButton == null)
             {
-                mAdsBtn_CustomButton = Find("AdsBtn").GetComponent<CustomButton>();
+                mAdsBtn_CustomButton = Button("AdsBtn");
             }
             return mAdsBtn_CustomButton;
         }

@@ -15,15 +15,10 @@ public class GameSceneChallengeContinuePanel : PopupPanel
         panel.mOnRestart = onRestart;
         ChallengeManager.instance.Fail();
         panel.Find("FailedTimesLabel").GetComponent<Text>().text = ChallengeManager.instance.currentLevelfailedTimes.ToString();
-        panel.Find("ContinueBtn").GetComponent<CustomButton>().onClick += panel.OnContinueBtnClicked;
-        panel.Find("BackBtn").GetComponent<CustomButton>().onClick += panel.OnBackBtnClicked;
+        panel.Button("ContinueBtn").onClick += panel.OnContinueBtnClicked;
+        panel.Button("BackBtn").onClick += panel.OnBackBtnClicked;
         panel.doPanelClickedAction(ShowAction.eFadeAndScale, true, 0f);
         return panel;
-    }
-
-    private GameObject Find(string name)
-    {
-        return YHUtils.FindGameObjectByNameInAllChildren(gameObject, name);
     }
 
     private void OnContinueBtnClicked()
@@ -31,7 +26,7 @@ public class GameSceneChallengeContinuePanel : PopupPanel
         ShowRewardAd(GameManager.eAdsTag.ad_reward_game_challenge_continue, () =>
         {
             GameManager.getInstance().mRebornCount++;
-            Find("ContinueBtn").GetComponent<CustomButton>().setEnable(false);
+            Button("ContinueBtn").setEnable(false);
             mOnReborn();
             Hide();
         });
@@ -39,7 +34,7 @@ public class GameSceneChallengeContinuePanel : PopupPanel
 
     private void OnBackBtnClicked()
     {
-        Find("BackBtn").GetComponent<CustomButton>().setEnable(false);
+        Button("BackBtn").setEnable(false);
         mOnRestart();
         Hide();
     }

@@ -27,14 +27,9 @@ public class GameSceneChallengeResultPanel : PopupPanel
         return panel;
     }
 
-    private GameObject Find(string name)
-    {
-        return YHUtils.FindGameObjectByNameInAllChildren(gameObject, name);
-    }
-
     private void OnGetBtnClicked()
     {
-        Find("GetBtn").GetComponent<CustomButton>().setEnable(false);
+        Button("GetBtn").setEnable(false);
         ChallengeManager.instance.TakeRewards();
         GameManager.getInstance().FlyDiamond(Find("RewardsNode").transform, true);
         DOTween.Sequence().AppendInterval(1f).AppendCallback(() =>
@@ -46,7 +41,7 @@ public class GameSceneChallengeResultPanel : PopupPanel
 
     private void OnNextBtnClicked()
     {
-        Find("NextBtn").GetComponent<CustomButton>().setEnable(false);
+        Button("NextBtn").setEnable(false);
         GameManager.getInstance().ShowInterstitial(GameManager.eAdsTag.inter_challenge_end, () =>
         {
             GameManager.getInstance().ResetGameData(true);

@@ -17,11 +17,6 @@ public class GameSetting : PopupPanel
         return panel;
     }
 
-    private CustomButton Button(string name)
-    {
-        return YHUtils.FindGameObjectByNameInAllChildren(gameObject, name).GetComponent<CustomButton>();
-    }
-
     private void Close(Action callback)
     {
         Button("ResumeBtn").setEnable(false);

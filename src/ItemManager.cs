@@ -5,20 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public class ItemManager
 {
-    private static ItemManager sInstance = null;
-    public static ItemManager Instance
-    {
-        get
-        {
-            // Initialized on first use, so level lookups work before GameApplication starts.
-            if (sInstance == null)
-            {
-                sInstance = new ItemManager();
-                sInstance.Initialize();
-            }
-            return sInstance;
-        }
-    }
+    public static ItemManager Instance = new ItemManager();
 
     public List<ThemeTemplate> ThemesInfo = new List<ThemeTemplate>();
 

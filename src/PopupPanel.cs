@@ -82,6 +82,17 @@ public class PopupPanel : MonoBehaviour
         }
     }
 
+    // A child of the panel by name, and a button by name.
+    protected GameObject Find(string name)
+    {
+        return YHUtils.FindGameObjectByNameInAllChildren(gameObject, name);
+    }
+
+    protected CustomButton Button(string name)
+    {
+        return Find(name).GetComponent<CustomButton>();
+    }
+
     // The shared rewarded-ad gate: onWatched runs only when the tag is open and the ad was watched.
     protected static void ShowRewardAd(GameManager.eAdsTag tag, Action onWatched)
     {

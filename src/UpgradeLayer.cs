@@ -160,7 +160,7 @@ public class UpgradeLayer : PopupPanel
     /// Cash to go from level to level + 1: entry [level - 1] of the comma list; -1 at the max level
     /// (the count of HP entries).
     /// </summary>
-    public static int GetUpgradeCost(WeaponTemplate weapon, int level)
+    private static int GetUpgradeCost(WeaponTemplate weapon, int level)
     {
         string[] costs = GameManager.getInstance().GetWeaponTemplateUpgradeCost(weapon).Split(',');
         int maxLevel = GameManager.getInstance().GetWeaponTemplateHP(weapon).Split(',').Length;
@@ -206,7 +206,6 @@ public class UpgradeLayer : PopupPanel
         {
             mHost.AddWeaponLevelTop();
         }
-        CarStuffsHelper.SetWeaponLevel(type, level + 1);
         gm.TrackWeaponLevelUp("home", weapon.key, level, level + 1, "cash", cost);
         mScene.RefreshCurrencyCount();
         mHost.TotalHP = mHost.HP;

@@ -57,7 +57,6 @@ public class UrgentTaskPanel : MonoBehaviour
 
     private void Refresh()
     {
-        string what = mType == UrgentTaskType.hitObstacle ? "Hit obstacles" : "Destroy cars";
-        mLabel.text = string.Format("{0} {1}/{2}", what, Mathf.Min(mDone, mCount), mCount);
+        mLabel.text = string.Format(StringTemplate.Tem("urgent", mType).text, Mathf.Min(mDone, mCount), mCount);
     }
 }

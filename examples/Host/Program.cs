@@ -59,7 +59,7 @@ public static class Program
         GameObject go = p.Length > 1 ? Engine.Find(p[1], p[0] == "print") : null;
         if (go == null)
         {
-            Console.WriteLine("[Host] no such active object " + (p.Length > 1 ? p[1] : "(none)"));
+            Console.WriteLine("[Host] not found: " + (p.Length > 1 ? p[1] : "(no name)"));
             return;
         }
         if (p.Length > 3)

@@ -122,6 +122,10 @@ namespace UnityEngine
         static bool Deliver<T>(GameObject go, Vector2 pos, Vector2 delta, System.Action<T, PointerEventData> send)
         {
             if (!go || !go.activeInHierarchy) return false;
+            // A CanvasGroup on the object or a parent that does not block raycasts lets no pointer event through.
+            for (Transform t = go.tr; t != null; t = t.mParent)
+                foreach (CanvasGroup g in t.go.comps.OfType<CanvasGroup>())
+                    if (!g.blocksRaycasts) return false;
             bool any = false;
             foreach (Component c in go.comps.ToArray())
             {

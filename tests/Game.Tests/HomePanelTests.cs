@@ -126,11 +126,6 @@ public class HomePanelTests
     [Fact]
     public void UpgradeCostNotEnoughCashAndMaxedItem()
     {
-        WeaponTemplate blade = WeaponTemplate.Tem("FR_1");
-        Assert.Equal(100, UpgradeLayer.GetUpgradeCost(blade, 1));
-        Assert.Equal(800, UpgradeLayer.GetUpgradeCost(blade, 4));
-        Assert.Equal(-1, UpgradeLayer.GetUpgradeCost(blade, 5));
-
         World.Start(3);
         Gm.AddCashCount(99, "test");
         World.ClearLog();
@@ -139,6 +134,11 @@ public class HomePanelTests
         Assert.Equal(99, Gm.GetCashCount());
         Assert.Equal(1, CarStuffsHelper.GetWeaponLevel("FR"));
         Assert.Equal(0, World.Tracked("ohayoo_game_bufflevelup"));
+
+        // The cost of level 4 to 5 is the fourth entry of the blade's list.
+        CarStuffsHelper.SetWeaponLevel("FR", 4);
+        Reload();
+        Assert.Equal("800", Label("UpgradeLayer/FRCostLabel"));
 
         // At the max level the locked blade FR_2 (open from level 3) is offered, and leads to the garage.
         CarStuffsHelper.SetWeaponLevel("FR", 5);
