@@ -12,15 +12,6 @@ public class HomePanelTests
         get { return GameManager.getInstance(); }
     }
 
-    private static string Label(string name)
-    {
-        return Engine.Find(name).GetComponent<Text>().text;
-    }
-
-    private static bool Shown(string name)
-    {
-        return Engine.Find(name) != null;
-    }
 
     /// <summary>Reloads the game scene in normal mode, as after a restart of the app.</summary>
     private static GameScene Reload()
@@ -37,20 +28,20 @@ public class HomePanelTests
         GameApplication.Instance.appTrackingTransparencyEnable = true;
         Gm.attGiftpackDisplayTimes = 1;
         Reload();
-        Assert.True(Shown("RewardBox"));
-        Assert.False(Shown("HomeLayer"));
-        Assert.Equal("300", Label("RewardBox/CountLabel"));
+        Assert.True(World.Shown("RewardBox"));
+        Assert.False(World.Shown("HomeLayer"));
+        Assert.Equal("300", World.Label("RewardBox/CountLabel"));
 
         World.Tap("RewardBox/GetBtn");
         World.Seconds(1);
         Assert.Equal(300, Gm.GetDiamondCount());
-        Assert.Equal("300", Label("DiamondLabel"));
+        Assert.Equal("300", World.Label("DiamondLabel"));
         Assert.True(Gm.attGiftpackRewardsGetted);
-        Assert.False(Shown("RewardBox"));
-        Assert.True(Shown("HomeLayer"));
+        Assert.False(World.Shown("RewardBox"));
+        Assert.True(World.Shown("HomeLayer"));
 
         Reload();
-        Assert.False(Shown("RewardBox"));
+        Assert.False(World.Shown("RewardBox"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -60,21 +51,21 @@ public class HomePanelTests
         World.Start(5);
         GameApplication.Instance.RemoteConfigJson = "{\"ratingsGuide\":true}";
         Reload();
-        Assert.False(Shown("RatePanel"));
+        Assert.False(World.Shown("RatePanel"));
 
         Gm.CurrentLevel = 6;
         Reload();
-        Assert.True(Shown("RatePanel"));
-        Assert.False(Shown("HomeLayer"));
+        Assert.True(World.Shown("RatePanel"));
+        Assert.False(World.Shown("HomeLayer"));
         World.Tap("DislikeBtn");
         World.Seconds(1);
-        Assert.False(Shown("RatePanel"));
-        Assert.True(Shown("HomeLayer"));
+        Assert.False(World.Shown("RatePanel"));
+        Assert.True(World.Shown("HomeLayer"));
 
         // The second prompt comes from level 12, and not on the same day.
         Gm.CurrentLevel = 12;
         Reload();
-        Assert.False(Shown("RatePanel"));
+        Assert.False(World.Shown("RatePanel"));
         PlayerPrefs.SetInt("LastRateInGameDay", GameManager.nowDay - 1);
         Reload();
         World.Tap("LikeBtn");
@@ -88,14 +79,14 @@ public class HomePanelTests
         World.Start(10);
         ChallengeManager.instance.state = ChallengeManager.State.rewards;
         Reload();
-        Assert.True(Shown("ChallengePanel/GetBtn"));
-        Assert.False(Shown("ChallengePanel/StartBtn"));
+        Assert.True(World.Shown("ChallengePanel/GetBtn"));
+        Assert.False(World.Shown("ChallengePanel/StartBtn"));
 
         World.Tap("ChallengePanel/GetBtn");
         Assert.Equal(150, Gm.GetDiamondCount());
-        Assert.Equal("150", Label("DiamondLabel"));
+        Assert.Equal("150", World.Label("DiamondLabel"));
         Assert.Equal(ChallengeManager.State.none, ChallengeManager.instance.state);
-        Assert.True(Shown("ChallengePanel/StartBtn"));
+        Assert.True(World.Shown("ChallengePanel/StartBtn"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -107,13 +98,13 @@ public class HomePanelTests
         World.Tap("FRBtn");
         Assert.Equal(0, Gm.GetCashCount());
         Assert.Equal(2, CarStuffsHelper.GetWeaponLevel("FR"));
-        Assert.Equal("Lv.2", Label("UpgradeLayer/FRLevelLabel"));
-        Assert.Equal("200", Label("UpgradeLayer/FRCostLabel"));
-        Assert.Equal("0", Label("CashLabel"));
+        Assert.Equal("Lv.2", World.Label("UpgradeLayer/FRLevelLabel"));
+        Assert.Equal("200", World.Label("UpgradeLayer/FRCostLabel"));
+        Assert.Equal("0", World.Label("CashLabel"));
         Assert.Equal(1, World.Tracked("ohayoo_game_bufflevelup"));
         Assert.Contains("bef=1, af=2, moneytype=cash, spendcoin=100", World.Log);
         // Blade FR_1 gives 20 HP on front and rear at level 1, 25 at level 2: 160 -> 170.
-        Assert.Equal("170", Label("HPLabel"));
+        Assert.Equal("170", World.Label("HPLabel"));
 
         // The new HP is the full HP the bar and the health pickups measure against.
         Assert.Equal(170f, scene.GetComponentInChildren<CarHost>().TotalHP);
@@ -138,15 +129,15 @@ public class HomePanelTests
         // The cost of level 4 to 5 is the fourth entry of the blade's list.
         CarStuffsHelper.SetWeaponLevel("FR", 4);
         Reload();
-        Assert.Equal("800", Label("UpgradeLayer/FRCostLabel"));
+        Assert.Equal("800", World.Label("UpgradeLayer/FRCostLabel"));
 
         // At the max level the locked blade FR_2 (open from level 3) is offered, and leads to the garage.
         CarStuffsHelper.SetWeaponLevel("FR", 5);
         Reload();
-        Assert.Equal("MAX", Label("UpgradeLayer/FRCostLabel"));
+        Assert.Equal("MAX", World.Label("UpgradeLayer/FRCostLabel"));
         World.Tap("FRBtn");
         Assert.Equal(99, Gm.GetCashCount());
-        Assert.Equal("200", Label("NewWeaponLayer/CostLabel"));
+        Assert.Equal("200", World.Label("NewWeaponLayer/CostLabel"));
         Assert.Contains("unlockid=FR_2", World.Log);
         World.Tap("NewWeaponLayer/GoBtn");
         World.Seconds(1);
@@ -158,8 +149,8 @@ public class HomePanelTests
     public void TrialWeaponIsEquippedForAnAd()
     {
         World.Start(2);
-        Assert.True(Shown("TrialLayer"));
-        Assert.False(Shown("HomeLayer"));
+        Assert.True(World.Shown("TrialLayer"));
+        Assert.False(World.Shown("HomeLayer"));
 
         World.Tap("TryBtn");
         World.Seconds(1);
@@ -168,10 +159,10 @@ public class HomePanelTests
         Assert.Equal(2, Gm.TrialWeaponIndex);
         Assert.Equal("2_1_1", CarStuffsHelper.GetUsedAll());
         // Blade FR_2 gives 30 HP on front and rear instead of 20: 160 -> 180.
-        Assert.Equal("180", Label("HPLabel"));
-        Assert.False(Shown("TrialLayer"));
-        Assert.False(Shown("CarSceneBtn"));
-        Assert.True(Shown("HomeLayer"));
+        Assert.Equal("180", World.Label("HPLabel"));
+        Assert.False(World.Shown("TrialLayer"));
+        Assert.False(World.Shown("CarSceneBtn"));
+        Assert.True(World.Shown("HomeLayer"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -180,12 +171,12 @@ public class HomePanelTests
     {
         World.Start();
         World.Tap("SigninBtn");
-        Assert.Equal("cash 100", Label("SigninPanel/RewardLabel"));
+        Assert.Equal("cash 100", World.Label("SigninPanel/RewardLabel"));
         World.Tap("SigninPanel/SigninBtn");
         Assert.Equal(100, Gm.GetCashCount());
         Assert.Equal(1, Gm.signinTimes);
         Assert.Contains("activity_name=signin, reward_name=cash, reward_num=100, ext=1", World.Log);
-        Assert.Equal("100", Label("CashLabel"));
+        Assert.Equal("100", World.Label("CashLabel"));
 
         // Locked until the next local midnight: a second tap gives nothing.
         Assert.False(Gm.canSignin);
@@ -197,13 +188,13 @@ public class HomePanelTests
 
         World.Tap("SigninPanel/CloseBtn");
         World.Seconds(1);
-        Assert.False(Shown("SigninPanel"));
-        Assert.True(Shown("HomeLayer"));
+        Assert.False(World.Shown("SigninPanel"));
+        Assert.True(World.Shown("HomeLayer"));
 
         // Past midnight the next day's reward comes.
         Gm.sNextSigninTime = GameManager.nowTime;
         World.Tap("SigninBtn");
-        Assert.Equal("cash 200", Label("SigninPanel/RewardLabel"));
+        Assert.Equal("cash 200", World.Label("SigninPanel/RewardLabel"));
         World.Tap("SigninPanel/SigninBtn");
         Assert.Equal(300, Gm.GetCashCount());
         Assert.Equal(2, Gm.signinTimes);
@@ -214,19 +205,19 @@ public class HomePanelTests
     public void ChallengeEntryFromLevelTen()
     {
         World.Start(9);
-        Assert.False(Shown("ChallengeBtn"));
+        Assert.False(World.Shown("ChallengeBtn"));
         Gm.CurrentLevel = 10;
         Reload();
-        Assert.True(Shown("GuideLayer"));
+        Assert.True(World.Shown("GuideLayer"));
         World.Tap("ChallengeBtn");
-        Assert.Equal("1/3", Label("ChallengePanel/LevelLabel"));
+        Assert.Equal("1/3", World.Label("ChallengePanel/LevelLabel"));
         World.Tap("StartBtn");
         GameScene scene = World.WaitForScene();
         Assert.Equal(GameScene.SceneMode.challenge, GameScene.sceneMode);
         Assert.Equal(ChallengeManager.State.playing, ChallengeManager.instance.state);
         Assert.Contains("Key:</color>challenge:1", World.Log);
-        Assert.Equal("1", Label("LevelNumLabel"));
-        Assert.False(Shown("UpgradeLayer"));
+        Assert.Equal("1", World.Label("LevelNumLabel"));
+        Assert.False(World.Shown("UpgradeLayer"));
 
         // Back home (the home-setting button in challenge mode), a run left midway goes on.
         ChallengeManager.instance.levelIndex = 1;
@@ -234,7 +225,7 @@ public class HomePanelTests
         World.WaitForScene();
         Assert.Equal(GameScene.SceneMode.normal, GameScene.sceneMode);
         World.Tap("ChallengeBtn");
-        Assert.Equal("2/3", Label("ChallengePanel/LevelLabel"));
+        Assert.Equal("2/3", World.Label("ChallengePanel/LevelLabel"));
         World.ClearLog();
         World.Tap("StartBtn");
         World.WaitForScene();
@@ -249,7 +240,7 @@ public class HomePanelTests
         World.Tap("HomeSettingBtn");
         World.Tap("TapticBtn");
         Assert.False(GameApplication.Instance.IsTapticImpactOpened);
-        Assert.Equal("OFF", Label("HomeSetting/TapticLabel"));
+        Assert.Equal("OFF", World.Label("HomeSetting/TapticLabel"));
 
         for (int i = 0; i < 4; i++)
         {
@@ -261,13 +252,13 @@ public class HomePanelTests
         Assert.Equal(99999, Gm.GetCashCount());
         Assert.Equal(99999, Gm.GetDiamondCount());
         Assert.Equal(100, Gm.GetFlagCount());
-        Assert.Equal("99.9K", Label("CashLabel"));
+        Assert.Equal("99.9K", World.Label("CashLabel"));
         Assert.Equal(3, World.Tracked("ohayoo_game_moneyflow"));
-        Assert.True(Shown("CheatingSelectLevel"));
+        Assert.True(World.Shown("CheatingSelectLevel"));
 
         World.Tap("CSL_Next10");
         World.WaitForScene();
-        Assert.Equal("Level 11", Label("LevelNameLabel"));
+        Assert.Equal("Level 11", World.Label("LevelNameLabel"));
         World.Tap("CSL_Pre1");
         GameScene scene = World.WaitForScene();
         Assert.Equal(10, Gm.CurrentLevel);
@@ -284,16 +275,16 @@ public class HomePanelTests
         World.Start();
         Engine.Press(Engine.Find("GameSceneAirdropGiftbox"));
         World.Frames(1);
-        Assert.False(Shown("HomeLayer"));
-        Assert.Equal("50", Label("DiamondAdsLayer/CountLabel"));
+        Assert.False(World.Shown("HomeLayer"));
+        Assert.Equal("50", World.Label("DiamondAdsLayer/CountLabel"));
 
         World.Tap("DiamondAdsLayer/AdsBtn");
         Assert.Contains("ad_position=ad_reward_diamond_airdrop", World.Log);
         Assert.Equal(50, Gm.GetDiamondCount());
         World.Seconds(2.5f);
-        Assert.Equal("50", Label("DiamondLabel"));
-        Assert.False(Shown("DiamondAdsLayer"));
-        Assert.True(Shown("HomeLayer"));
+        Assert.Equal("50", World.Label("DiamondLabel"));
+        Assert.False(World.Shown("DiamondAdsLayer"));
+        Assert.True(World.Shown("HomeLayer"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -315,7 +306,7 @@ public class HomePanelTests
         // Ok goes to the app settings and brings the home UI back.
         OpenGiftBox(true, 0, false, false, false, "OkBtn");
         Assert.Contains("[SDK] GotoAppSettings", World.Log);
-        Assert.True(Shown("HomeLayer"));
+        Assert.True(World.Shown("HomeLayer"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -328,11 +319,11 @@ public class HomePanelTests
         Gm.dailyAirdropATTGiftpackShowed = shownToday;
         Engine.Press(Engine.Find("GameSceneAirdropGiftbox"));
         World.Frames(1);
-        string opened = Shown("ContentInfoBox") ? "ContentInfoBox" : Shown("DiamondAdsLayer") ? "DiamondAdsLayer" : null;
+        string opened = World.Shown("ContentInfoBox") ? "ContentInfoBox" : World.Shown("DiamondAdsLayer") ? "DiamondAdsLayer" : null;
         Assert.NotNull(opened);
         World.Tap(opened + "/" + button);
         World.Seconds(1);
-        Assert.False(Shown(opened));
+        Assert.False(World.Shown(opened));
         return opened;
     }
 
@@ -346,14 +337,14 @@ public class HomePanelTests
         Assert.Contains("[Track] UEvent_NoAds {result=False", World.Log);
         Assert.Contains("[Track] UEvent_Restore {result=False", World.Log);
         Assert.False(GameApplication.Instance.AdsDisable);
-        Assert.True(Shown("NoAdsBtn"));
+        Assert.True(World.Shown("NoAdsBtn"));
 
         // Only a purchase (set by the test) removes the ads and the button.
         GameApplication.Instance.SetPurchasedForTest("noads");
         World.Tap("NoAdsBtn");
         Assert.Contains("[Track] UEvent_NoAds {result=True", World.Log);
         Assert.True(GameApplication.Instance.AdsDisable);
-        Assert.False(Shown("NoAdsBtn"));
+        Assert.False(World.Shown("NoAdsBtn"));
         Assert.Empty(Engine.Errors);
     }
 }

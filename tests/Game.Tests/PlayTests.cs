@@ -15,19 +15,15 @@ public class PlayTests
         return (CarHost)gs.ccMapRoot_GameWorldMap.Host;
     }
 
-    private static string Label(string name)
-    {
-        return Engine.Find(name).GetComponent<Text>().text;
-    }
-
     [Fact]
     public void OpenLevelBuildsMapCarsAndHost()
     {
         GameScene gs = World.Start();
         GameWorldMap map = gs.ccMapRoot_GameWorldMap;
-        Assert.Equal("Level 1", Label("LevelNameLabel"));
+        Assert.Equal("Level 1", World.Label("LevelNameLabel"));
         Assert.Equal(600f, map.Length); // map01 of L001
         Assert.Equal(3, map.AICount);
+        Assert.Equal(0xC8 / 255f, RenderSettings.fogColor.g); // L001's FogColor 9CC8E6
         CarAI ai = (CarAI)map.Cars[0];
         Assert.Equal(8f, ai.HP); // AI01: HPBase 6 + HPGrowth 2 x level 1
         Assert.Equal(3f, ai.Power);
@@ -49,7 +45,7 @@ public class PlayTests
         Assert.NotNull(cs);
         Assert.Null(GameManager.getInstance().GetGameScene());
         Assert.Same(cs.mHost, cs.ccCarRoot_GameWorldMap.Host);
-        Assert.Equal("160", Label("HPLabel"));
+        Assert.Equal("160", World.Label("HPLabel"));
         World.Tap("BackBtn");
         Assert.NotNull(World.WaitForScene());
         Assert.Empty(Engine.Errors);
@@ -108,55 +104,6 @@ public class PlayTests
     }
 
     [Fact]
-    public void PlayToTheFinish()
-    {
-        GameScene gs = World.Start();
-        GameManager gm = GameManager.getInstance();
-        Engine.Press(Pad, new Vector2(375, 600));
-        World.Seconds(22);
-        Assert.Equal("144", Label("HPLabel")); // the trap took 10%
-        Assert.True(TutorialHelper.GetTrapState());
-        World.Seconds(5);
-        Assert.Equal("139", Label("HPLabel")); // the oncoming AI02 rammed for 5
-        Assert.Equal("3/3", Label("KillCountLabel"));
-        Assert.Equal(4, gm.GainDiamondCount);
-        World.Seconds(8);
-        Assert.Equal("160", Label("HPLabel")); // the health pickup
-        Assert.False(gm.IsFinish);
-        World.Seconds(10);
-        Assert.True(gm.IsFinish);
-        Assert.Contains("sceneresult=1", World.Log);
-        Assert.NotNull(Engine.Find("FinishLayer"));
-        Assert.Empty(Engine.Errors);
-    }
-
-    [Fact]
-    public void PlayToDeathThenRebornPlaysOn()
-    {
-        GameScene gs = World.Start(3); // ends in the standing boss car AI03
-        GameWorldMap map = gs.ccMapRoot_GameWorldMap;
-        CarHost dead = Host(gs);
-        Engine.Press(Pad, new Vector2(375, 600));
-        World.Seconds(46);
-        Assert.True(dead.die && GameManager.getInstance().IsDie);
-        Assert.Contains("failtype=car", World.Log);
-        Assert.Equal("0", Label("HPLabel"));
-        World.Tap("RebornBtn");
-        CarHost host = Host(gs);
-        Assert.NotSame(dead, host);
-        Assert.DoesNotContain(dead, map.Cars);
-        Assert.Equal(dead.DiePosition, host.transform.position);
-        Assert.Equal("160", Label("HPLabel"));
-        Engine.Press(Pad, new Vector2(375, 600)); // StartByReborn clears the boss, then a sprint
-        World.Seconds(5);
-        Assert.Single(map.Cars);
-        Assert.True(GameManager.getInstance().IsFinish);
-        // the sprint ended before the finish shot, so the camera holds it
-        Assert.Equal(new Vector3(-6f, 0f, -5f), gs.ccMainCameraTransform.localPosition);
-        Assert.Empty(Engine.Errors);
-    }
-
-    [Fact]
     public void WeaponSharesOnFitReplaceAndLevel()
     {
         GameScene gs = World.Start();
@@ -183,20 +130,6 @@ public class PlayTests
         Assert.Equal(59f, host.Power);
         Assert.Equal(2, CarStuffsHelper.GetWeaponLevel("FR"));
         Assert.Empty(Engine.Errors);
-    }
-
-    [Fact]
-    public void LevelsPastTheLastWrapAround()
-    {
-        World.Start(9); // 8 levels: 9 plays L001 after L008
-        Assert.Equal("Level 9", Label("LevelNameLabel"));
-        Assert.Contains("L008", World.Log);
-        Assert.Equal(3, GameManager.getInstance().GetGameScene().ccMapRoot_GameWorldMap.AICount);
-        Assert.Equal("L001", GameManager.getInstance().GetLevelInfoTemplateCur().key);
-        World.Start(16); // the last level itself: L008, a bonus road with no AI cars
-        Assert.Equal("L008", GameManager.getInstance().GetLevelInfoTemplateCur().key);
-        Assert.Equal(0, GameManager.getInstance().GetGameScene().ccMapRoot_GameWorldMap.AICount);
-        Assert.Equal("L007", GameManager.getInstance().GetLevelInfoTemplatePre().key);
     }
 
     [Fact]

@@ -22,15 +22,6 @@ public class ResultPanelTests
         Assert.True(condition(), "timed out");
     }
 
-    private static bool Shown(string name)
-    {
-        return Engine.Find(name) != null;
-    }
-
-    private static string Text(string name)
-    {
-        return Engine.Find(name).GetComponent<Text>().text;
-    }
 
     private static void Press()
     {
@@ -71,15 +62,25 @@ public class ResultPanelTests
     public void Finish_ArrowBandsSetTheAdsMultiplier_AdPaysAndLoadsTheNextLevel()
     {
         World.Start();
-        Assert.Equal("1", Text("LevelMarkLabel"));
-        Assert.Equal("0/3", Text("KillCountLabel"));
+        Assert.Equal("1", World.Label("LevelMarkLabel"));
+        Assert.Equal("0/3", World.Label("KillCountLabel"));
         Press();
-        Until(() => Shown("FinishLayer"));
-        Assert.Equal("3/3", Text("KillCountLabel"));
+        // Combat on the way: the trap, a ram, the kills and the health pickup.
+        World.Seconds(22);
+        Assert.Equal("144", World.Label("HPLabel")); // the trap took 10%
+        Assert.True(TutorialHelper.GetTrapState());
+        World.Seconds(5);
+        Assert.Equal("139", World.Label("HPLabel")); // the oncoming AI02 rammed for 5
+        Assert.Equal("3/3", World.Label("KillCountLabel"));
+        World.Seconds(8);
+        Assert.Equal("160", World.Label("HPLabel"));
+        Until(() => World.Shown("FinishLayer"));
+        Assert.Contains("sceneresult=1", World.Log);
+        Assert.Equal("3/3", World.Label("KillCountLabel"));
         int gained = GM.GainDiamondCount;
         Assert.True(gained > 0);
         Assert.Equal(gained, GM.GetDiamondCount());
-        Assert.Equal(gained.ToString(), Text("FinishLayer/DAdsCountLabel"));
+        Assert.Equal(gained.ToString(), World.Label("FinishLayer/DAdsCountLabel"));
         Assert.Equal(1, GM.GetFlagCount());
 
         RectTransform arrow = (RectTransform)Engine.Find("DTArrow").transform;
@@ -87,13 +88,13 @@ public class ResultPanelTests
         float[] degree = { 0f, 0.25f, 0.45f, 0.55f, 0.75f };
         int[] times = { 2, 3, 5, 3, 2 };
         bool seen2 = false, seen3 = false;
-        for (int f = 0; f < 72 || (Text("AdsTimesLabel") != "x5" && f < 600); f++)
+        for (int f = 0; f < 72 || (World.Label("AdsTimesLabel") != "x5" && f < 600); f++)
         {
             World.Frames(1);
             float d = (arrow.localPosition.x + width / 2) / width;
             int band = Array.FindLastIndex(degree, b => d >= b);
-            Assert.Equal("x" + times[band], Text("AdsTimesLabel"));
-            Assert.Equal((100 * times[band]).ToString(), Text("AdsCountLabel"));
+            Assert.Equal("x" + times[band], World.Label("AdsTimesLabel"));
+            Assert.Equal((100 * times[band]).ToString(), World.Label("AdsCountLabel"));
             seen2 |= times[band] == 2;
             seen3 |= times[band] == 3;
         }
@@ -105,7 +106,7 @@ public class ResultPanelTests
         World.Seconds(2.1f);
         World.WaitForScene();
         Assert.Equal(2, PlayerPrefs.GetInt("LevelIndex"));
-        Assert.Equal("2", Text("LevelMarkLabel"));
+        Assert.Equal("2", World.Label("LevelMarkLabel"));
         // A watched ad goes straight on: no interstitial after it.
         Assert.DoesNotContain("ad_position=inter_end", World.Log);
         Assert.Empty(Engine.Errors);
@@ -118,10 +119,10 @@ public class ResultPanelTests
     {
         World.Start(4);
         Press();
-        Until(() => Shown("FinishLayer"));
+        Until(() => World.Shown("FinishLayer"));
         Assert.Equal(0, GM.GainDiamondCount);
         Assert.Equal(10, GM.GetDiamondCount());
-        Assert.Equal("10", Text("FinishLayer/DAdsCountLabel"));
+        Assert.Equal("10", World.Label("FinishLayer/DAdsCountLabel"));
         Assert.True(CarIndexHelper.IsUnlocked(2));
 
         World.Tap("FinishLayer/NoThanksBtn");
@@ -144,21 +145,24 @@ public class ResultPanelTests
     {
         World.Start(3);
         Press();
-        Until(() => Shown("DieLayer"));
+        Until(() => World.Shown("DieLayer"));
         Assert.Equal(3, GM.KillAICountTotal);
         World.Tap("DieLayer/RestartBtn");
         Assert.Contains("ad_position=inter_die", World.Log);
         World.WaitForScene();
         Assert.Equal(0, GM.KillAICountTotal);
         Assert.Equal(0, GM.GainDiamondCount);
-        Assert.Equal("0/4", Text("KillCountLabel"));
+        Assert.Equal("0/4", World.Label("KillCountLabel"));
         Assert.Equal(3, GM.CurrentLevel);
 
         GameScene gs = GM.GetGameScene();
+        Car dead = gs.ccMapRoot_GameWorldMap.Host;
         Press();
-        Until(() => Shown("DieLayer"));
+        Until(() => World.Shown("DieLayer"));
+        Assert.Contains("failtype=car", World.Log);
+        Assert.Equal("0", World.Label("HPLabel"));
         int diamonds = GM.GainDiamondCount;
-        float z = gs.ccMapRoot_GameWorldMap.Host.DiePosition.z;
+        float z = dead.DiePosition.z;
         World.ClearLog();
         World.Tap("DieLayer/RebornBtn");
         Assert.Contains("ad_position=ad_reward_game_continue, ad_position_type=复活, result=success", World.Log);
@@ -167,17 +171,22 @@ public class ResultPanelTests
         Assert.Equal(diamonds, GM.GainDiamondCount);
         Assert.False(GM.IsDie);
         Car host = gs.ccMapRoot_GameWorldMap.Host;
+        Assert.DoesNotContain(dead, gs.ccMapRoot_GameWorldMap.Cars);
+        Assert.Equal("160", World.Label("HPLabel"));
         Assert.False(host.die);
         Assert.Equal(z, host.transform.position.z, 1);
         World.Seconds(1f);
         Assert.Equal(z, host.transform.position.z, 1);
 
         Press();
-        Until(() => Shown("FinishLayer"));
+        Until(() => World.Shown("FinishLayer"));
         Assert.True(host.transform.position.z > z);
         Assert.Contains("sceneresult=1", World.Log);
         Assert.Contains("continueTimes=1", World.Log);
         Assert.Equal(diamonds, GM.GetDiamondCount());
+        // The reborn sprint ended before the finish shot, so the camera holds it.
+        World.Seconds(1.5f);
+        Assert.Equal(-5f, gs.ccMainCameraTransform.localPosition.z, 3);
         Assert.Empty(Engine.Errors);
     }
 
@@ -188,10 +197,10 @@ public class ResultPanelTests
         World.Start(2);
         Press();
         Engine.Drag(Engine.Find("FullScreenEvent"), new Vector2(675, 300));
-        Assert.Equal("Hit obstacles 0/1", Text("UrgentTaskLabel"));
-        Until(() => Text("UrgentTaskLabel") == "Hit obstacles 1/1");
+        Assert.Equal("Hit obstacles 0/1", World.Label("UrgentTaskLabel"));
+        Until(() => World.Label("UrgentTaskLabel") == "Hit obstacles 1/1");
         Assert.Equal(0, GM.GetCashCount());
-        Until(() => Shown("FinishLayer"));
+        Until(() => World.Shown("FinishLayer"));
         Assert.Equal(30, GM.GetCashCount());
         Assert.Contains("mchange=30, moneyleft=30, reason=UrgentTask", World.Log);
         Assert.Empty(Engine.Errors);
@@ -207,49 +216,49 @@ public class ResultPanelTests
         World.Tap("ChallengeBtn");
         World.Tap("ChallengePanel/StartBtn");
         World.WaitForScene();
-        Assert.Equal("C1", Text("LevelMarkLabel"));
+        Assert.Equal("C1", World.Label("LevelMarkLabel"));
         Press();
-        Until(() => Shown("GameSceneChallengeResultPanel"));
-        Assert.Equal("1/3", Text("ResultLabel"));
+        Until(() => World.Shown("GameSceneChallengeResultPanel"));
+        Assert.Equal("1/3", World.Label("ResultLabel"));
         World.Tap("GameSceneChallengeResultPanel/NextBtn");
         Assert.Contains("ad_position=inter_challenge_end", World.Log);
         World.WaitForScene();
-        Assert.Equal("C2", Text("LevelMarkLabel"));
+        Assert.Equal("C2", World.Label("LevelMarkLabel"));
 
         Press();
-        Until(() => Shown("GameSceneChallengeContinuePanel"));
-        Assert.Equal("1", Text("FailedTimesLabel"));
+        Until(() => World.Shown("GameSceneChallengeContinuePanel"));
+        Assert.Equal("1", World.Label("FailedTimesLabel"));
         World.Tap("GameSceneChallengeContinuePanel/ContinueBtn");
         Assert.Equal(1, GM.mRebornCount);
         Press();
-        Until(() => Shown("GameSceneChallengeResultPanel"));
-        Assert.Equal("2/3", Text("ResultLabel"));
+        Until(() => World.Shown("GameSceneChallengeResultPanel"));
+        Assert.Equal("2/3", World.Label("ResultLabel"));
         World.Tap("GameSceneChallengeResultPanel/NextBtn");
         World.WaitForScene();
 
         Press();
-        Until(() => Shown("GameSceneChallengeContinuePanel"));
+        Until(() => World.Shown("GameSceneChallengeContinuePanel"));
         World.Tap("GameSceneChallengeContinuePanel/BackBtn");
         World.WaitForScene();
         Assert.Equal(GameScene.SceneMode.normal, GameScene.sceneMode);
-        Assert.Equal("10", Text("LevelMarkLabel"));
+        Assert.Equal("10", World.Label("LevelMarkLabel"));
 
         World.Tap("ChallengeBtn");
         World.Tap("ChallengePanel/StartBtn");
         World.WaitForScene();
-        Assert.Equal("C3", Text("LevelMarkLabel"));
+        Assert.Equal("C3", World.Label("LevelMarkLabel"));
         Press();
-        Until(() => Shown("GameSceneChallengeContinuePanel"));
-        Assert.Equal("2", Text("FailedTimesLabel"));
-        while (!Shown("GameSceneChallengeResultPanel"))
+        Until(() => World.Shown("GameSceneChallengeContinuePanel"));
+        Assert.Equal("2", World.Label("FailedTimesLabel"));
+        while (!World.Shown("GameSceneChallengeResultPanel"))
         {
             World.Tap("GameSceneChallengeContinuePanel/ContinueBtn");
             World.Seconds(0.5f);
             Press();
-            Until(() => Shown("GameSceneChallengeResultPanel") || Shown("GameSceneChallengeContinuePanel"));
+            Until(() => World.Shown("GameSceneChallengeResultPanel") || World.Shown("GameSceneChallengeContinuePanel"));
         }
         Assert.Equal(ChallengeManager.State.rewards, ChallengeManager.instance.state);
-        Assert.Equal("3/3", Text("ResultLabel"));
+        Assert.Equal("3/3", World.Label("ResultLabel"));
         int diamonds = GM.GetDiamondCount();
         World.Tap("GameSceneChallengeResultPanel/GetBtn");
         Assert.Equal(diamonds + 150, GM.GetDiamondCount());

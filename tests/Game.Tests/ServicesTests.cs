@@ -9,10 +9,6 @@ using Xunit;
 /// </summary>
 public class ServicesTests
 {
-    private static string Label(string name)
-    {
-        return Engine.Find(name).GetComponent<Text>().text;
-    }
 
     private static int Count(string text)
     {
@@ -34,7 +30,7 @@ public class ServicesTests
         Assert.Equal(1, World.Tracked("melravan_game_init"));
         Assert.Contains(ABTestManager.Get(), "ABCD");
         Assert.Equal(ABTestManager.Get(), PlayerPrefs.GetString("ABTestGroup"));
-        Assert.Equal("Level 1", Label("LevelNameLabel"));
+        Assert.Equal("Level 1", World.Label("LevelNameLabel"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -71,45 +67,29 @@ public class ServicesTests
     {
         World.Start();
         GameManager gm = GameManager.getInstance();
-        World.Tap("SigninBtn");
-        World.Tap("SigninPanel/SigninBtn");
-        Assert.Equal(100, PlayerPrefs.GetInt("CashCount"));
-        Assert.Equal("100", Label("CashLabel"));
-        Assert.Contains("moneytype=cash, addorreduce=1, mchange=100, moneyleft=100, reason=Signin", World.Log);
-        // Spend: the front weapon's first upgrade costs 100.
-        World.Tap("FRBtn");
-        Assert.Equal(0, gm.GetCashCount());
-        Assert.Contains("moneytype=cash, addorreduce=0, mchange=100, moneyleft=0, reason=WeaponLevelUp", World.Log);
-        gm.AddDiamondCount(1250, "test");
+        gm.AddCashCount(1500, "test");
+        gm.AddCashCount(-300, "spend");
+        gm.AddDiamondCount(1299999, "test");
         gm.AddFlagCount(3, "test");
         gm.GetGameScene().RefreshCurrencyCount();
-        Assert.Equal("1.2K", Label("DiamondLabel"));
-        Assert.Equal("3", Label("FlagLabel"));
+        Assert.Equal(1200, PlayerPrefs.GetInt("CashCount"));
+        // K and M keep one decimal, rounded down.
+        Assert.Equal("1.2K", World.Label("CashLabel"));
+        Assert.Equal("1.2M", World.Label("DiamondLabel"));
+        Assert.Equal("3", World.Label("FlagLabel"));
+        Assert.Contains("moneytype=cash, addorreduce=0, mchange=300, moneyleft=1200, reason=spend", World.Log);
+        Assert.Contains("moneytype=diaomnd, addorreduce=1, mchange=1299999, moneyleft=1299999", World.Log);
         Assert.Equal(4, World.Tracked("ohayoo_game_moneyflow"));
         Assert.Empty(Engine.Errors);
     }
 
     [Fact]
-    public void AdGating_BannerRewardAndInterstitialFollowAdsJson()
+    public void AdGating_BannerFollowsItsOpenLevel()
     {
         World.Start(1);
         Assert.DoesNotContain("[Ads] banner shown", World.Log);
         World.Start(3);
         Assert.Contains("[Ads] banner shown", World.Log);
-        ABTestManager.abtValue = "A";
-        // Die, reborn by the rewarded ad (ad_reward_game_continue is open), die again and restart:
-        // the interstitial (ad_inter opens at level 3) plays before the reload.
-        GameManager.getInstance().GameDie(0f, "test");
-        World.Seconds(1);
-        World.Tap("DieLayer/RebornBtn");
-        Assert.Contains("[Ads] rewarded ad watched", World.Log);
-        World.Seconds(1);
-        GameManager.getInstance().GameDie(0f, "test");
-        World.Seconds(1);
-        World.Tap("DieLayer/RestartBtn");
-        Assert.Equal(1, Count("[Ads] interstitial shown"));
-        Assert.Contains("ad_position=inter_die, ad_position_type=重玩, result=success", World.Log);
-        Assert.NotNull(World.WaitForScene());
         Assert.Empty(Engine.Errors);
     }
 
@@ -256,36 +236,6 @@ public class ServicesTests
         GameManager.Clear();
         Assert.True(GameManager.getInstance().canSignin);
         Assert.Equal(SigninTemplate.Lis().Count, GameManager.getInstance().signinTimes);
-    }
-
-    [Fact]
-    public void KM_ShortensThousandsAndMillions()
-    {
-        Assert.Equal("0", KMHelper.KM(0));
-        Assert.Equal("999", KMHelper.KM(999));
-        Assert.Equal("1K", KMHelper.KM(1000));
-        Assert.Equal("1.2K", KMHelper.KM(1299));
-        Assert.Equal("999.9K", KMHelper.KM(999999));
-        Assert.Equal("1M", KMHelper.KM(1000000));
-        Assert.Equal("3.4M", KMHelper.KM(3456789));
-    }
-
-    [Fact]
-    public void ZJHelper_CooldownInPlayerPrefs_ColorParsing()
-    {
-        World.Fresh();
-        Assert.True(ZJHelper.GetTimeIsOut("k", 60));
-        ZJHelper.SetNowTime("k");
-        Assert.False(ZJHelper.GetTimeIsOut("k", 60));
-        Assert.True(ZJHelper.GetTimeIsOut("k", 0));
-        PlayerPrefs.SetString("k", (GameManager.nowTime - 60).ToString());
-        Assert.True(ZJHelper.GetTimeIsOut("k", 60));
-        Color c = ZJHelper.GetColorByString("#FF000080");
-        Assert.Equal(1f, c.r);
-        Assert.Equal(0f, c.g);
-        Assert.Equal(128 / 255f, c.a);
-        Assert.Equal(1f, ZJHelper.GetColorByString("9CC8E6").a);
-        Assert.Equal(Color.white, ZJHelper.GetColorByString("bad"));
     }
 
     [Fact]

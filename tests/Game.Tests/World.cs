@@ -89,4 +89,16 @@ public static class World
         Engine.Click(go, new Vector2(375, 300));
         Frames(1);
     }
+
+    /// <summary>The text of the named object's Text.</summary>
+    public static string Label(string name)
+    {
+        return Engine.Find(name).GetComponent<UnityEngine.UI.Text>().text;
+    }
+
+    /// <summary>Whether an active object of that name is up.</summary>
+    public static bool Shown(string name)
+    {
+        return Engine.Find(name) != null;
+    }
 }
