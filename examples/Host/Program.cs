@@ -56,6 +56,25 @@ public static class Program
             Engine.SetFocus(p[1] == "on");
             return;
         }
+        if (p[0] == "remote")
+        {
+            // The remote-config params the SDK's server would give; the game reads them when it asks.
+            GameApplication.Instance.RemoteConfigJson = string.Join(" ", p, 1, p.Length - 1);
+            return;
+        }
+        if (p[0] == "att")
+        {
+            // The user's choice for tracking in the device's settings.
+            GameApplication.Instance.appTrackingTransparencyEnable = p[1] == "on";
+            return;
+        }
+        if (p[0] == "type")
+        {
+            // The field as the game scene looks it up: a blank scene makes it at the first look-up.
+            GameObject field = YHUtils.FindGameObjectByNameInAllChildren(GameManager.getInstance().GetGameScene().gameObject, p[1]);
+            field.GetComponent<InputField>().text = string.Join(" ", p, 2, p.Length - 2);
+            return;
+        }
         GameObject go = p.Length > 1 ? Engine.Find(p[1], p[0] == "print") : null;
         if (go == null)
         {

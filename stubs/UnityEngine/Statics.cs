@@ -1,5 +1,6 @@
 // Stand-in for Unity's static services (Time, Debug, Resources, PlayerPrefs, Application, Input, Screen, RenderSettings, SceneManager).
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text.Json;
 
@@ -106,7 +107,15 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
+        // As Unity on a desktop: the operating system's UI language. The game has tables for simplified
+        // Chinese and English only, so every other language reads as English.
+        public static SystemLanguage systemLanguage { get; set; } = IsSimplifiedChinese(CultureInfo.CurrentUICulture) ? SystemLanguage.ChineseSimplified : SystemLanguage.English;
+
+        static bool IsSimplifiedChinese(CultureInfo culture)
+        {
+            for (; culture.Name != ""; culture = culture.Parent) if (culture.Name == "zh-Hans") return true;
+            return false;
+        }
         public static int targetFrameRate { get; set; } = -1;
         public static string persistentDataPath { get; set; } = Path.Combine(System.AppContext.BaseDirectory, "persistent");
         public static void Quit() => Engine.QuitRequested = true;

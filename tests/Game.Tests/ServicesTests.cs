@@ -35,6 +35,13 @@ public class ServicesTests
     }
 
     [Fact]
+    public void AppStart_InSimplifiedChinese_LoadsTheChineseTable()
+    {
+        World.Start(language: SystemLanguage.ChineseSimplified);
+        Assert.Equal("第1关", World.Label("LevelNameLabel"));
+    }
+
+    [Fact]
     public void FocusChange_LosingSchedulesThreeNotifications_GainingClears()
     {
         World.Start();

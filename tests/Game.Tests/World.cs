@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -21,14 +22,18 @@ public static class World
         GameManager.Clear();
         GameScene.sceneMode = GameScene.SceneMode.normal;
         LoadingScene.Loading = false;
+        Application.systemLanguage = SystemLanguage.English;
+        // The tables load once a process: a new start loads them again, in its language.
+        typeof(ConfigManager).GetField("sInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         sOut = new StringWriter();
         Console.SetOut(sOut);
     }
 
-    /// <summary>A fresh start up to the loaded game scene.</summary>
-    public static GameScene Start(int level = 1)
+    /// <summary>A fresh start, in English unless a language is given, up to the loaded game scene.</summary>
+    public static GameScene Start(int level = 1, SystemLanguage language = SystemLanguage.English)
     {
         Fresh();
+        Application.systemLanguage = language;
         if (level != 1)
         {
             PlayerPrefs.SetInt("LevelIndex", level);
