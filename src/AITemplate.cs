@@ -59,30 +59,6 @@ public class AITemplate
         }
     }
 
-	public static List<AITemplate> Lis(params object[] keys)
-	{
-		Serialize ();
-		string tag = string.Empty;
-		foreach(var v in keys)
-		tag += v.ToString() + ":";
-
-		List<AITemplate> list = new List<AITemplate> ();
-		foreach(var v in msData)
-		{
-			if ((v.Key.ToString() + ":").StartsWith (tag))
-			{
-				list.Add (v.Value);
-			}
-		}
-		return list;
-	}
-
-	public static Dictionary<string, AITemplate> Dic()
-	{
-		Serialize ();
-		return msData;
-	}
-
 	public static AITemplate Tem(params object[] keys)
 	{
 		Serialize();

@@ -60,36 +60,6 @@ public class CarTemplate
     }
 
     /// <summary>
-    /// Every record whose key plus ":" starts with the keys joined and ended by ":".
-    /// </summary>
-    public static List<CarTemplate> Lis(params object[] keys)
-    {
-        Serialize();
-        string tag = string.Empty;
-        foreach (var v in keys)
-            tag += v.ToString() + ":";
-
-        List<CarTemplate> list = new List<CarTemplate>();
-        foreach (var v in msData)
-        {
-            if ((v.Key + ":").StartsWith(tag))
-            {
-                list.Add(v.Value);
-            }
-        }
-        return list;
-    }
-
-    /// <summary>
-    /// The live static map.
-    /// </summary>
-    public static Dictionary<string, CarTemplate> Dic()
-    {
-        Serialize();
-        return msData;
-    }
-
-    /// <summary>
     /// Joins the keys with ":" for an exact match; null when absent.
     /// </summary>
     public static CarTemplate Tem(params object[] keys)

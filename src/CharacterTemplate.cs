@@ -44,36 +44,6 @@ public class CharacterTemplate
     }
 
     /// <summary>
-    /// Every record whose key plus ":" starts with the keys joined and ended by ":".
-    /// </summary>
-    public static List<CharacterTemplate> Lis(params object[] keys)
-    {
-        Serialize();
-        string tag = string.Empty;
-        foreach (var v in keys)
-            tag += v.ToString() + ":";
-
-        List<CharacterTemplate> list = new List<CharacterTemplate>();
-        foreach (var v in msData)
-        {
-            if ((v.Key + ":").StartsWith(tag))
-            {
-                list.Add(v.Value);
-            }
-        }
-        return list;
-    }
-
-    /// <summary>
-    /// The live static map.
-    /// </summary>
-    public static Dictionary<string, CharacterTemplate> Dic()
-    {
-        Serialize();
-        return msData;
-    }
-
-    /// <summary>
     /// Joins the keys with ":" for an exact match; null when absent.
     /// </summary>
     public static CharacterTemplate Tem(params object[] keys)

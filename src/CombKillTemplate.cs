@@ -68,32 +68,6 @@ public class CombKillTemplate
         return list;
     }
 
-    /// <summary>
-    /// The live static map.
-    /// </summary>
-    public static Dictionary<string, CombKillTemplate> Dic()
-    {
-        Serialize();
-        return msData;
-    }
-
-    /// <summary>
-    /// Joins the keys with ":" for an exact match; null when absent.
-    /// </summary>
-    public static CombKillTemplate Tem(params object[] keys)
-    {
-        Serialize();
-        string key = keys[0].ToString();
-        for (var i = 1; i < keys.Length; i++)
-            key += ":" + keys[i].ToString();
-        CombKillTemplate template;
-        if (msData.TryGetValue(key, out template))
-        {
-            return template;
-        }
-        return null;
-    }
-
     protected static Dictionary<string, CombKillTemplate> msData = new Dictionary<string, CombKillTemplate>();
 
     protected static string sCSV = string.Empty;

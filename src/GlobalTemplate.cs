@@ -44,36 +44,6 @@ public class GlobalTemplate
     }
 
     /// <summary>
-    /// Every record whose key plus ":" starts with the keys joined and ended by ":".
-    /// </summary>
-    public static List<GlobalTemplate> Lis(params object[] keys)
-    {
-        Serialize();
-        string tag = string.Empty;
-        foreach (var v in keys)
-            tag += v.ToString() + ":";
-
-        List<GlobalTemplate> list = new List<GlobalTemplate>();
-        foreach (var v in msData)
-        {
-            if ((v.Key + ":").StartsWith(tag))
-            {
-                list.Add(v.Value);
-            }
-        }
-        return list;
-    }
-
-    /// <summary>
-    /// The live static map.
-    /// </summary>
-    public static Dictionary<string, GlobalTemplate> Dic()
-    {
-        Serialize();
-        return msData;
-    }
-
-    /// <summary>
     /// Joins the keys with ":" for an exact match; null when absent.
     /// </summary>
     public static GlobalTemplate Tem(params object[] keys)

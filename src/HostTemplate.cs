@@ -62,36 +62,6 @@ public class HostTemplate
     }
 
     /// <summary>
-    /// Every record whose key plus ":" starts with the keys joined and ended by ":".
-    /// </summary>
-    public static List<HostTemplate> Lis(params object[] keys)
-    {
-        Serialize();
-        string tag = string.Empty;
-        foreach (var v in keys)
-            tag += v.ToString() + ":";
-
-        List<HostTemplate> list = new List<HostTemplate>();
-        foreach (var v in msData)
-        {
-            if ((v.Key + ":").StartsWith(tag))
-            {
-                list.Add(v.Value);
-            }
-        }
-        return list;
-    }
-
-    /// <summary>
-    /// The live static map.
-    /// </summary>
-    public static Dictionary<string, HostTemplate> Dic()
-    {
-        Serialize();
-        return msData;
-    }
-
-    /// <summary>
     /// Joins the keys with ":" for an exact match; null when absent.
     /// </summary>
     public static HostTemplate Tem(params object[] keys)

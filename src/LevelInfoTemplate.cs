@@ -80,15 +80,6 @@ public class LevelInfoTemplate
     }
 
     /// <summary>
-    /// The live static map.
-    /// </summary>
-    public static Dictionary<string, LevelInfoTemplate> Dic()
-    {
-        Serialize();
-        return msData;
-    }
-
-    /// <summary>
     /// Joins the keys with ":" for an exact match; null when absent.
     /// </summary>
     public static LevelInfoTemplate Tem(params object[] keys)

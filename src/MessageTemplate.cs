@@ -44,36 +44,6 @@ public class MessageTemplate
     }
 
     /// <summary>
-    /// Every record whose key plus ":" starts with the keys joined and ended by ":".
-    /// </summary>
-    public static List<MessageTemplate> Lis(params object[] keys)
-    {
-        Serialize();
-        string tag = string.Empty;
-        foreach (var v in keys)
-            tag += v.ToString() + ":";
-
-        List<MessageTemplate> list = new List<MessageTemplate>();
-        foreach (var v in msData)
-        {
-            if ((v.Key + ":").StartsWith(tag))
-            {
-                list.Add(v.Value);
-            }
-        }
-        return list;
-    }
-
-    /// <summary>
-    /// The live static map.
-    /// </summary>
-    public static Dictionary<string, MessageTemplate> Dic()
-    {
-        Serialize();
-        return msData;
-    }
-
-    /// <summary>
     /// Joins the keys with ":" for an exact match; null when absent.
     /// </summary>
     public static MessageTemplate Tem(params object[] keys)

@@ -66,32 +66,6 @@ public class SigninTemplate
         return list;
     }
 
-    /// <summary>
-    /// The live static map.
-    /// </summary>
-    public static Dictionary<string, SigninTemplate> Dic()
-    {
-        Serialize();
-        return msData;
-    }
-
-    /// <summary>
-    /// Joins the keys with ":" for an exact match; null when absent.
-    /// </summary>
-    public static SigninTemplate Tem(params object[] keys)
-    {
-        Serialize();
-        string key = keys[0].ToString();
-        for (var i = 1; i < keys.Length; i++)
-            key += ":" + keys[i].ToString();
-        SigninTemplate template;
-        if (msData.TryGetValue(key, out template))
-        {
-            return template;
-        }
-        return null;
-    }
-
     protected static Dictionary<string, SigninTemplate> msData = new Dictionary<string, SigninTemplate>();
 
     protected static string sCSV = string.Empty;

@@ -74,32 +74,6 @@ public class StoreTemplate
         return list;
     }
 
-    /// <summary>
-    /// The live static map.
-    /// </summary>
-    public static Dictionary<string, StoreTemplate> Dic()
-    {
-        Serialize();
-        return msData;
-    }
-
-    /// <summary>
-    /// Joins the keys with ":" for an exact match; null when absent.
-    /// </summary>
-    public static StoreTemplate Tem(params object[] keys)
-    {
-        Serialize();
-        string key = keys[0].ToString();
-        for (var i = 1; i < keys.Length; i++)
-            key += ":" + keys[i].ToString();
-        StoreTemplate template;
-        if (msData.TryGetValue(key, out template))
-        {
-            return template;
-        }
-        return null;
-    }
-
     protected static Dictionary<string, StoreTemplate> msData = new Dictionary<string, StoreTemplate>();
 
     protected static string sCSV = string.Empty;

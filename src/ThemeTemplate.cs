@@ -73,32 +73,6 @@ public class ThemeTemplate
         return list;
     }
 
-    /// <summary>
-    /// The live static map.
-    /// </summary>
-    public static Dictionary<string, ThemeTemplate> Dic()
-    {
-        Serialize();
-        return msData;
-    }
-
-    /// <summary>
-    /// Joins the keys with ":" for an exact match; null when absent.
-    /// </summary>
-    public static ThemeTemplate Tem(params object[] keys)
-    {
-        Serialize();
-        string key = keys[0].ToString();
-        for (var i = 1; i < keys.Length; i++)
-            key += ":" + keys[i].ToString();
-        ThemeTemplate template;
-        if (msData.TryGetValue(key, out template))
-        {
-            return template;
-        }
-        return null;
-    }
-
     protected static Dictionary<string, ThemeTemplate> msData = new Dictionary<string, ThemeTemplate>();
 
     protected static string sCSV = string.Empty;

@@ -18,9 +18,6 @@ namespace DG.Tweening
         public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false) =>
             DOTween.F(target, () => target.localPosition.y, y => { Vector3 p = target.localPosition; p.y = y; target.localPosition = p; }, endValue, duration);
 
-        public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false) =>
-            DOTween.V(target, () => target.position, v => target.position = v, endValue, duration);
-
         // Fast turns each angle the short way (at most 180 degrees); FastBeyond360 turns the full difference.
         public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast) =>
             DOTween.V(target, () => target.localEulerAngles, v => target.localEulerAngles = v, endValue, duration,
@@ -78,9 +75,6 @@ namespace DG.Tweening
 
         public static Tweener DOFillAmount(this Image target, float endValue, float duration) =>
             DOTween.F(target, () => target.fillAmount, f => target.fillAmount = f, endValue, duration);
-
-        public static Tweener DOAnchorPos(this RectTransform target, Vector2 endValue, float duration, bool snapping = false) =>
-            DOTween.V(target, () => target.anchoredPosition, v => target.anchoredPosition = v, endValue, duration);
 
         public static Tweener DOAnchorPosX(this RectTransform target, float endValue, float duration, bool snapping = false) =>
             DOTween.F(target, () => target.anchoredPosition.x, x => target.anchoredPosition = new Vector2(x, target.anchoredPosition.y), endValue, duration);

@@ -93,18 +93,16 @@ namespace DG.Tweening
     public sealed class Sequence : Tween
     {
         readonly List<(float at, Tween tween, TweenCallback cb)> items = new List<(float, Tween, TweenCallback)>();
-        float dur, lastStart, pos = -1f;
+        float dur, pos = -1f;
         int curLoop;
 
         internal override float Duration => dur;
 
-        internal void Add(Tween t, bool join)
+        internal void Add(Tween t)
         {
             DOTween.active.Remove(t);
-            float at = join ? lastStart : dur;
-            items.Add((at, t, null));
-            lastStart = at;
-            dur = Math.Max(dur, at + t.EndTime);
+            items.Add((dur, t, null));
+            dur += t.EndTime;
         }
 
         internal void Add(float interval, TweenCallback cb)
@@ -249,8 +247,7 @@ namespace DG.Tweening
         public static T SetRelative<T>(this T t, bool isRelative = true) where T : Tween { t.relative = isRelative; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
         public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { t.onUpdate = action; return t; }
-        public static Sequence Append(this Sequence s, Tween t) { s.Add(t, false); return s; }
-        public static Sequence Join(this Sequence s, Tween t) { s.Add(t, true); return s; }
+        public static Sequence Append(this Sequence s, Tween t) { s.Add(t); return s; }
         public static Sequence AppendInterval(this Sequence s, float interval) { s.Add(interval, null); return s; }
         public static Sequence AppendCallback(this Sequence s, TweenCallback callback) { s.Add(0f, callback); return s; }
     }

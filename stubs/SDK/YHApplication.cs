@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class YHApplication : MonoBehaviour
 {
-    public enum Channel { appstore, googleplay, android_oppo }
+    public enum Channel { appstore, android_oppo }
     public enum TapticImpactType { Light, Medium, Heavy }
     public class IapProduct { public string productId; }
 

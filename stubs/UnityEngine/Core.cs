@@ -27,7 +27,6 @@ namespace UnityEngine
             if (Alive(go)) go.Root.keep = true;
         }
 
-        public static GameObject Instantiate(GameObject original) => Instantiate(original, null);
         public static GameObject Instantiate(GameObject original, Transform parent)
         {
             if (!Alive(original)) return null;
@@ -210,20 +209,6 @@ namespace UnityEngine
         {
             if (mParent != null) { mParent.children.Remove(this); mParent.children.Add(this); }
             else { Engine.all.Remove(go); Engine.all.Add(go); }
-        }
-
-        public Transform Find(string path)
-        {
-            Transform cur = this;
-            foreach (string seg in path.Split('/'))
-            {
-                Transform next = null;
-                foreach (Transform ch in cur.children) if (ch.go.name == seg && !ch.destroyed) { next = ch; break; }
-                if (next == null && cur.go.blank) next = cur.go.BlankChild(seg).tr;
-                if (next == null) return null;
-                cur = next;
-            }
-            return cur;
         }
 
         internal void CopyFrom(Transform t)

@@ -6,8 +6,8 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    public enum SystemLanguage { Chinese, ChineseSimplified, ChineseTraditional, English, French, German, Japanese, Korean, Russian, Spanish, Unknown }
-    public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32 }
+    public enum SystemLanguage { ChineseSimplified, English }
+    public enum KeyCode { Escape = 27 }
 
     public static class Time
     {
@@ -24,8 +24,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => System.Console.WriteLine(message);
-        public static void LogWarning(object message) => System.Console.WriteLine("[Warning] " + message);
-        public static void LogError(object message) => System.Console.WriteLine("[Error] " + message);
     }
 
     public static class Resources
@@ -83,13 +81,9 @@ namespace UnityEngine
         static string Get(string key, char kind) => Data.TryGetValue(key, out string v) && v[0] == kind ? v.Substring(2) : null;
 
         public static int GetInt(string key, int defaultValue = 0) => Get(key, 'i') is string s ? int.Parse(s) : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0f) =>
-            Get(key, 'f') is string s ? float.Parse(s, System.Globalization.CultureInfo.InvariantCulture) : defaultValue;
         public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
         public static void SetInt(string key, int value) => Data[key] = "i:" + value;
-        public static void SetFloat(string key, float value) => Data[key] = "f:" + value.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
         public static void SetString(string key, string value) => Data[key] = "s:" + value;
-        public static bool HasKey(string key) => Data.ContainsKey(key);
         public static void DeleteKey(string key) => Data.Remove(key);
 
         public static void DeleteAll()

@@ -170,14 +170,14 @@ public class ServicesTests
         Assert.Same(CarTemplate.Tem("0002"), HostTemplate.Tem("0002").car);
         Assert.Equal(150f, CarTemplate.Tem("0002").HP_1);
         Assert.Equal("T_2", CarStuffTemplate.Tem("0001_WT0002").Weapon.key);
-        Assert.Equal(-1, StoreTemplate.Tem("CAR_2").Slot);
+        Assert.Equal(-1, StoreTemplate.Lis().Find(t => t.key == "CAR_2").Slot);
         Assert.Equal("hitObstacle:1", LevelInfoTemplate.Tem("L002").UrgentTask);
         Assert.Null(LevelInfoTemplate.Tem("L001").UrgentTask);
         Assert.Equal("3", LevelInfoTemplate.Tem("L004").LevelType);
-        Assert.Equal(4, ThemeTemplate.Tem("T02").LevelsList.Count);
+        Assert.Equal(4, ItemManager.Instance.ThemesInfo[1].LevelsList.Count);
         Assert.Equal(100f, GlobalTemplate.Tem("FinishGiftCash_1").value);
-        Assert.Equal("9022", CombKillTemplate.Tem("2").soundKey);
-        Assert.Equal(50, SigninTemplate.Tem("7").RewardCount);
+        Assert.Equal("9022", CombKillTemplate.Lis()[1].soundKey);
+        Assert.Equal(50, SigninTemplate.Lis()[6].RewardCount);
         Assert.Equal("Car_AI03", AITemplate.Tem("AI03").PrefabsName);
         Assert.Equal("Gunner01", CharacterTemplate.Tem("C001").PrefabsName);
         Assert.Empty(Engine.Errors);
@@ -195,7 +195,6 @@ public class ServicesTests
         // "FR_1" is one key part: a prefix inside it does not match.
         Assert.Empty(WeaponTemplate.Lis("FR"));
         Assert.Single(WeaponTemplate.Lis("FR_1"));
-        Assert.Null(StoreTemplate.Tem("nope"));
     }
 
     [Fact]
