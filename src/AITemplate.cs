@@ -38,7 +38,7 @@ public class AITemplate
 
 	    msData.Clear();
 
-		string[]  lines = sCSV.Split( new[] { "%-%\n" }, StringSplitOptions.None );
+		string[]  lines = sCSV.Split( new[] { "%-%\n" }, StringSplitOptions.RemoveEmptyEntries );
 		for( int i = 0; i < lines.Length; ++i )
 		{
 			string[] values = lines[i].Split( new[] { "%^%" }, StringSplitOptions.None );

@@ -99,14 +99,14 @@ public class CarHost : Car
             .AppendCallback(()=> {
                 for (int i = 0; i < this.CarTrunks.Count; i++)
                 {
-                    this.CarTrunks[i].DOLocalMoveY(this.CarTrunksSavePosition[i].y+offsetY, playTime, false).SetEase(Ease.Linear);
+                    this.CarTrunks[i].DOLocalMoveY(this.CarTrunksSavePosition[i].y+offsetY, playTime, false).SetEase(Ease.Linear).SetId("CarTrunkIdle");
                 }
             })
             .AppendInterval(playTime)
             .AppendCallback(()=> {
                 for (int i = 0; i < this.CarTrunks.Count; i++)
                 {
-                    this.CarTrunks[i].DOLocalMoveY(this.CarTrunksSavePosition[i].y, playTime, false).SetEase(Ease.Linear);
+                    this.CarTrunks[i].DOLocalMoveY(this.CarTrunksSavePosition[i].y, playTime, false).SetEase(Ease.Linear).SetId("CarTrunkIdle");
                 }
             })
             .AppendInterval(playTime);
@@ -114,7 +114,8 @@ public class CarHost : Car
 
     public override void StopIdleAction()
     {
-        // The tweens are killed without completing them, so positions are restored by hand below.
+        // The tweens, the parts' moves included, are killed without completing them, so positions
+        // are restored by hand below.
         DOTween.Kill("CarTrunkIdle", false);
         for (int i = 0; i < this.CarTrunks.Count; i++)
         {

@@ -30,7 +30,7 @@ public class CarStuffTemplate
         msData.Clear();
 
         // Rows end with "%-%\n" and fields are split on "%^%".
-        string[] lines = sCSV.Split(new[] { "%-%\n" }, StringSplitOptions.None);
+        string[] lines = sCSV.Split(new[] { "%-%\n" }, StringSplitOptions.RemoveEmptyEntries);
         for (int i = 0; i < lines.Length; ++i)
         {
             string[] values = lines[i].Split(new[] { "%^%" }, StringSplitOptions.None);

@@ -49,11 +49,11 @@ public static class ConfigManager
     }
 
     /// <summary>
-    /// The text of Config/<name> without trailing line breaks, or null when there is no file.
+    /// The text of Config/<name>, every row ended by "%-%\n", or null when there is no file.
     /// </summary>
     private static string Load(string name)
     {
         TextAsset asset = Resources.Load<TextAsset>("Config/" + name);
-        return asset == null ? null : asset.text.TrimEnd('\r', '\n');
+        return asset == null ? null : asset.text;
     }
 }

@@ -275,6 +275,10 @@ public class GameManager
         // long.Parse throws if the stored string is not numeric. The default "0" makes sign-in
         // available immediately.
         sNextSigninTime = long.Parse(PlayerPrefs.GetString("__next_signin_time__", "0"));
+        // The first launch is saved once; isPlayIn24hours counts from it.
+        firstLaunchTicks = long.Parse(PlayerPrefs.GetString("__first_launch_ticks__", System.DateTime.Now.Ticks.ToString()));
+        PlayerPrefs.SetString("__first_launch_ticks__", firstLaunchTicks.ToString());
+        PlayerPrefs.Save();
         // Clamped to the number of sign-in templates, so a stored count can never index past the
         // reward list.
         sSigninTimes = Mathf.Clamp(PlayerPrefs.GetInt("__signin__times__", 0), 0, SigninTemplate.Lis().Count);
@@ -464,6 +468,7 @@ public class GameManager
     {
         KillTimeScale();
         Time.timeScale = 1;
+        IsSlowTime = false;
     }
 
     public void KillTimeScale()
@@ -475,7 +480,7 @@ public class GameManager
     {
         IsSlowTime = true;
         // The shared id lets a new request cancel the running one. A killed tween never runs
-        // OnComplete, so IsSlowTime stays true until a later tween completes.
+        // OnComplete, so IsSlowTime stays true until a later tween completes or ResumeTimeScale.
         KillTimeScale();
         // SetUpdate(true) runs the tween on unscaled time. Otherwise a time scale near 0 would
         // stall the tween that restores it.
@@ -1047,9 +1052,8 @@ public class GameManager
 
     public void TrackAd(eTrackAdBehavior behavior, eAdsTag adsTag, string result = "")
     {
-        // Only inter_end and inter_die are reported as interstitials. inter_challenge_end is
-        // reported with ad_type "rv" even though it maps to the interend position type.
-        bool isInterstitial = adsTag == eAdsTag.inter_end || adsTag == eAdsTag.inter_die;
+        // inter_end, inter_die and inter_challenge_end are reported as interstitials.
+        bool isInterstitial = adsTag == eAdsTag.inter_end || adsTag == eAdsTag.inter_die || adsTag == eAdsTag.inter_challenge_end;
         var track = new Dictionary<string, object>
         {
             {"ad_type", isInterstitial ? "inter" : "rv"},
@@ -1138,8 +1142,7 @@ public class GameManager
     {
         get
         {
-            // firstLaunchTicks is never assigned here and stays 0, so this compares against the
-            // tick epoch.
+            // firstLaunchTicks is the saved first launch, set when the GameManager starts.
             return System.DateTime.Now.Ticks - firstLaunchTicks < System.TimeSpan.TicksPerHour * 24;
         }
     }

@@ -92,7 +92,7 @@ public partial class GameScene : SceneBase
         bool isBonus = LevelInfoHelper.IsBonus(mLevelInfoCur);
         Dictionary<string, object> para = new Dictionary<string, object>
             {
-                { "scenetype", isBonus ? "bonus" : "normal"},
+                { "scenetype", sceneMode == SceneMode.challenge ? "challenge" : isBonus ? "bonus" : "normal"},
                 { "sceneresult", 0},
                 { "playerCar", mHost.mCarTemplate.key},
                 { "playerWeapon", CarStuffsHelper.GetUsedAll()},
@@ -253,7 +253,7 @@ public partial class GameScene : SceneBase
         // The consent offer needs all five conditions. Any one failing falls through to the
         // diamond ad offer.
         if (GameManager.getInstance().attGiftpackEnable &&
-           GameManager.getInstance().attGiftpackDisplayTimes <= GameManager.getInstance().attGiftpackMaxDisplayTimes &&
+           GameManager.getInstance().attGiftpackDisplayTimes < GameManager.getInstance().attGiftpackMaxDisplayTimes &&
            !GameApplication.Instance.appTrackingTransparencyEnable &&
            !GameManager.getInstance().attGiftpackRewardsGetted &&
            !GameManager.getInstance().dailyAirdropATTGiftpackShowed)

@@ -72,7 +72,7 @@ public class WeaponTemplate
 
 		// Rows end with "%-%\n" and fields are split on "%^%"; a row with fewer than 32 fields
 		// throws IndexOutOfRangeException.
-		string[]  lines = sCSV.Split( new[] { "%-%\n" }, StringSplitOptions.None );
+		string[]  lines = sCSV.Split( new[] { "%-%\n" }, StringSplitOptions.RemoveEmptyEntries );
 		for( int i = 0; i < lines.Length; ++i ) 
 		{
 			string[] values = lines[i].Split( new[] { "%^%" }, StringSplitOptions.None );

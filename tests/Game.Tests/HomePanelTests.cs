@@ -296,9 +296,9 @@ public class HomePanelTests
         Assert.Equal("ContentInfoBox", OpenGiftBox(true, 0, false, false, false));
         Assert.Equal(1, Gm.attGiftpackDisplayTimes);
         Assert.True(Gm.dailyAirdropATTGiftpackShowed);
-        Assert.Equal("ContentInfoBox", OpenGiftBox(true, 3, false, false, false));
+        Assert.Equal("ContentInfoBox", OpenGiftBox(true, 2, false, false, false));
         Assert.Equal("DiamondAdsLayer", OpenGiftBox(false, 0, false, false, false));
-        Assert.Equal("DiamondAdsLayer", OpenGiftBox(true, 4, false, false, false));
+        Assert.Equal("DiamondAdsLayer", OpenGiftBox(true, 3, false, false, false));
         Assert.Equal("DiamondAdsLayer", OpenGiftBox(true, 0, true, false, false));
         Assert.Equal("DiamondAdsLayer", OpenGiftBox(true, 0, false, true, false));
         Assert.Equal("DiamondAdsLayer", OpenGiftBox(true, 0, false, false, true));

@@ -32,6 +32,12 @@ public class ServicesTests
         Assert.Equal(ABTestManager.Get(), PlayerPrefs.GetString("ABTestGroup"));
         Assert.Equal("Level 1", World.Label("LevelNameLabel"));
         Assert.Empty(Engine.Errors);
+        // The first launch is saved: a later session a day on is past the first 24 hours.
+        Assert.True(GameManager.isPlayIn24hours);
+        PlayerPrefs.SetString("__first_launch_ticks__", (System.DateTime.Now.Ticks - System.TimeSpan.TicksPerDay).ToString());
+        GameManager.Clear();
+        GameManager.getInstance();
+        Assert.False(GameManager.isPlayIn24hours);
     }
 
     [Fact]
@@ -180,6 +186,8 @@ public class ServicesTests
         Assert.Equal(50, SigninTemplate.Lis()[6].RewardCount);
         Assert.Equal("Car_AI03", AITemplate.Tem("AI03").PrefabsName);
         Assert.Equal("Gunner01", CharacterTemplate.Tem("C001").PrefabsName);
+        // The last row ends with "%-%\n" too, and its last field comes whole.
+        Assert.Equal("0", WeaponTemplate.Tem("T_2").FireRotate);
         Assert.Empty(Engine.Errors);
     }
 
