@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 using System;
 
-// The other half of FinishLayer: its factory, state, gift set-up, button wiring and cached accessors.
+// FinishLayer's factory, state, gift set-up, button wiring and cached accessors.
 public partial class FinishLayer : PopupPanel
 {
     private const string cFirstFreeKey = "FinishLayerFirstFreeWeapon";

@@ -3,8 +3,8 @@ using UnityEngine.UI;
 
 public partial class GameScene : SceneBase
 {
-    // The accessors of the objects between CSL_Next10 and SkillBtnProgress, in the generated style of
-    // GameScene.2.cs; their backing fields are declared in GameScene.cs.
+    // The accessors of the objects from CSL_Next10 to SkillBtnProgress; their backing fields are declared
+    // in GameScene.cs.
     #region ccCSL_Next10
     public CustomButton ccCSL_Next10_CustomButton
     {
