@@ -386,7 +386,7 @@ public partial class GameScene : SceneBase
         {
             // The skybox is loaded by the level's SkyBox name from Resources under
             // Entities/Map/Skybox.
-            RenderSettings.skybox = UnityEngine.Resources.Load<Material>(string.Format("Entities/Map/Skybox/{0}",mLevelInfoCur.SkyBox));
+            RenderSettings.skybox = Resources.Load<Material>(string.Format("Entities/Map/Skybox/{0}",mLevelInfoCur.SkyBox));
         }
 
         {
@@ -509,7 +509,7 @@ public partial class GameScene : SceneBase
     void InitHP ()
     {
         // Any running HP count tween is killed first, so it cannot overwrite the value set here.
-        DG.Tweening.DOTween.Kill("HPLabelChange");
+        DOTween.Kill("HPLabelChange");
         ccHPLabel_Text.text = string.Format("{0:F0}",mHost.HP);
         // The fill is the ratio of current to total HP, so 50 of 200 gives 0.25.
         ccHPProgress_Image.fillAmount = mHost.HP/mHost.TotalHP;
@@ -519,15 +519,15 @@ public partial class GameScene : SceneBase
     {
         // The running fade is killed before the overlay is reset to opaque red. This lets repeated
         // hits restart the 0.6 s fade instead of stacking fades.
-        DG.Tweening.ShortcutExtensions.DOKill(cchurtEffect_Image);
-        cchurtEffect_Image.color = new Color(1,0,0,1);
-        DG.Tweening.ShortcutExtensions46.DOFade(cchurtEffect_Image, 0, 0.6f).SetEase(Ease.InSine);
+        cchurtEffect_Image.DOKill();
+        cchurtEffect_Image.color = Color.red;
+        cchurtEffect_Image.DOFade(0, 0.6f).SetEase(Ease.InSine);
         DoHPHeartAction();
     }
 
     void DoHPHeartAction ()
     {
-        DG.Tweening.DOTween.Kill("HPLabelChange");
+        DOTween.Kill("HPLabelChange");
         // The label must hold a plain integer. InitHP writes it with F0 and the tween writes ints,
         // so it parses. Killing the old tween first leaves its last written number as the starting
         // point.
@@ -536,15 +536,15 @@ public partial class GameScene : SceneBase
         int tarNum = mHost.HP<0?0:(int)mHost.HP;
         // SetUpdate(true) runs this count on unscaled time, so it still animates when timeScale is
         // 0.
-        DG.Tweening.DOTween.To(() => 
+        DOTween.To(() => 
                                { return curnum; }, delegate(int x) 
                                {
             curnum = x;
             ccHPLabel_Text.text = curnum.ToString();
         }, tarNum, 0.25f).SetUpdate(true).SetEase(Ease.Linear).SetId("HPLabelChange");
 
-        DG.Tweening.ShortcutExtensions.DOKill(ccHPProgress_Image);
-        DG.Tweening.ShortcutExtensions46.DOFillAmount(ccHPProgress_Image, mHost.HP<0?0:mHost.HP/mHost.TotalHP, 0.25f).SetEase(Ease.Linear);
+        ccHPProgress_Image.DOKill();
+        ccHPProgress_Image.DOFillAmount(mHost.HP<0?0:mHost.HP/mHost.TotalHP, 0.25f).SetEase(Ease.Linear);
     }
 
     /// <summary>
@@ -557,7 +557,7 @@ public partial class GameScene : SceneBase
         {
             float time = mHost.GetActivityWeaponResumeTime();
 
-            DG.Tweening.ShortcutExtensions46.DOFillAmount(ccSkillBtnProgress_Image, 1, time).
+            ccSkillBtnProgress_Image.DOFillAmount(1, time).
                 SetEase(Ease.Linear).
                 OnComplete(SkillActiveAction);
         }
@@ -571,7 +571,7 @@ public partial class GameScene : SceneBase
         // The ready state is staggered in 0.1 s steps. Effects appear and the ring hides at 0.1 s,
         // and the skill becomes usable and the helper activates at 0.2 s. This sequence also runs
         // on unscaled time.
-        DG.Tweening.DOTween.Sequence().
+        DOTween.Sequence().
             SetUpdate(true).
             AppendInterval(0.1f).
             AppendCallback(()=>
@@ -587,18 +587,18 @@ public partial class GameScene : SceneBase
             mHost.TopWeaponHelper.HelperActive();
         });
 
-        DG.Tweening.ShortcutExtensions46.DOColor(ccBtnImage1_Image, new Color(1, 1, 1, 0), 0.2f).SetDelay(0.1f);
-        DG.Tweening.ShortcutExtensions46.DOColor(ccBtnImage2_Image, Color.white, 0.2f).SetDelay(0.1f);
+        ccBtnImage1_Image.DOColor(new Color(1, 1, 1, 0), 0.2f).SetDelay(0.1f);
+        ccBtnImage2_Image.DOColor(Color.white, 0.2f).SetDelay(0.1f);
     }
 
     private void StopProgressSkillBtn()
     {
         if ( mHost.TopWeaponHelper )
         {
-            DG.Tweening.ShortcutExtensions.DOKill(ccSkillBtnProgress_Image);
+            ccSkillBtnProgress_Image.DOKill();
             // Killing by the "SkillProgress" id also stops the drain sequence started in
             // OnSkillBtnClicked, not only the fill tween.
-            DG.Tweening.DOTween.Kill("SkillProgress");
+            DOTween.Kill("SkillProgress");
             ccSkillBtn.SetActive(false);
         }
     }
@@ -672,11 +672,11 @@ public partial class GameScene : SceneBase
             SkillCanUse = false;
             GameManager.getInstance().StopEffects(mSkillEffectIdle);
             GameManager.getInstance().StopEffects(mSkillEffectReady);
-            DG.Tweening.ShortcutExtensions46.DOColor(ccBtnImage1_Image, Color.white, 0.2f).SetDelay(0);
-            DG.Tweening.ShortcutExtensions46.DOColor(ccBtnImage2_Image, new Color(1, 1, 1, 0), 0.2f).SetDelay(0);
+            ccBtnImage1_Image.DOColor(Color.white, 0.2f).SetDelay(0);
+            ccBtnImage2_Image.DOColor(new Color(1, 1, 1, 0), 0.2f).SetDelay(0);
             
-            DG.Tweening.ShortcutExtensions.DOLocalRotate(ccBtnImage1Transform, new Vector3(0,0,360), 1.25f,RotateMode.FastBeyond360).SetEase(Ease.OutBack).SetDelay(0.0f);
-            DG.Tweening.ShortcutExtensions.DOLocalRotate(ccSkillBtnProgressTransform, new Vector3(0, 0, 360), 1.25f, RotateMode.FastBeyond360).SetEase(Ease.OutBack).SetDelay(0.0f);
+            ccBtnImage1Transform.DOLocalRotate(new Vector3(0,0,360), 1.25f,RotateMode.FastBeyond360).SetEase(Ease.OutBack).SetDelay(0.0f);
+            ccSkillBtnProgressTransform.DOLocalRotate(new Vector3(0, 0, 360), 1.25f, RotateMode.FastBeyond360).SetEase(Ease.OutBack).SetDelay(0.0f);
             float time = 0;
             float remainTime = 0;
             // This call fills time and remainTime. Only remainTime is used below, as the drain
@@ -688,9 +688,9 @@ public partial class GameScene : SceneBase
             ccSkillBtnProgress_Image.fillClockwise = false;
             // The drain waits 1.25 s to match the spin above, then empties over remainTime. It
             // then clears the active flags and hint targets and starts the next cooldown.
-            DG.Tweening.DOTween.Sequence().SetId("SkillProgress").
+            DOTween.Sequence().SetId("SkillProgress").
                 AppendInterval(1.25f).
-                Append(DG.Tweening.ShortcutExtensions46.DOFillAmount(ccSkillBtnProgress_Image, 0, remainTime).SetEase(Ease.Linear)).
+                Append(ccSkillBtnProgress_Image.DOFillAmount(0, remainTime).SetEase(Ease.Linear)).
                 AppendCallback(()=>
             {
                 ccSkillBtnProgress_Image.fillClockwise = true;
@@ -709,8 +709,8 @@ public partial class GameScene : SceneBase
             // A press counts as a click only if no drag happened between touch begin and touch
             // end. Any drag cancels it and resets the scale from 1.05 to 1.
             IsDragSkillBtn = false;
-            DG.Tweening.DOTween.Kill(ccSkillBtnTransform);
-            DG.Tweening.ShortcutExtensions.DOScale(ccSkillBtnTransform, Vector3.one * 1.05f, 0.1f).SetEase(Ease.Linear);
+            DOTween.Kill(ccSkillBtnTransform);
+            ccSkillBtnTransform.DOScale(Vector3.one * 1.05f, 0.1f).SetEase(Ease.Linear);
         }
     }
 
@@ -719,8 +719,8 @@ public partial class GameScene : SceneBase
         if ( mHost.TopWeaponHelper && SkillCanUse )
         {
             IsDragSkillBtn = true;
-            DG.Tweening.DOTween.Kill(ccSkillBtnTransform);
-            DG.Tweening.ShortcutExtensions.DOScale(ccSkillBtnTransform, Vector3.one, 0.1f).SetEase(Ease.Linear);
+            DOTween.Kill(ccSkillBtnTransform);
+            ccSkillBtnTransform.DOScale(Vector3.one, 0.1f).SetEase(Ease.Linear);
         }
     }
 
@@ -728,8 +728,8 @@ public partial class GameScene : SceneBase
     {
         if ( mHost.TopWeaponHelper && SkillCanUse )
         {
-            DG.Tweening.DOTween.Kill(ccSkillBtnTransform);
-            DG.Tweening.ShortcutExtensions.DOScale(ccSkillBtnTransform, Vector3.one, 0.1f).SetEase(Ease.Linear);
+            DOTween.Kill(ccSkillBtnTransform);
+            ccSkillBtnTransform.DOScale(Vector3.one, 0.1f).SetEase(Ease.Linear);
             if ( !IsDragSkillBtn )
                 OnSkillBtnClicked();
         }
@@ -782,8 +782,8 @@ public partial class GameScene : SceneBase
         // of a running skill is left alone.
         if ( mHost.TopWeaponHelper && !SkillIsEffect )
         {
-            DG.Tweening.ShortcutExtensions.DOKill(ccSkillBtnProgress_Image);
-            DG.Tweening.DOTween.Kill("SkillProgress");
+            ccSkillBtnProgress_Image.DOKill();
+            DOTween.Kill("SkillProgress");
             ChargeFullSkillBtn();
         }
     }

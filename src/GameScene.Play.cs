@@ -134,7 +134,7 @@ public partial class GameScene : SceneBase {
 		{
 			SampleSound2D.PlayEffect("1004");
 			SampleSound2D.PlayEffect("1005");
-			GameObject obj = YHUtils.Instantiate("Effect/ITO/victory", ccMainCameraTransform);
+			YHUtils.Instantiate("Effect/ITO/victory", ccMainCameraTransform);
 		});
 	}
 	void RefreshGameProgress()
@@ -164,8 +164,7 @@ public partial class GameScene : SceneBase {
 		CarStuffsHelper.ClearTrial();
 		CarIndexHelper.ClearTrial();
 		TakeUrgentTaskRewards ();
-		DG.Tweening.Sequence mySequence = DOTween.Sequence();
-		mySequence.AppendInterval(delay).AppendCallback(delegate
+		DOTween.Sequence().AppendInterval(delay).AppendCallback(delegate
 		{
 			if(sceneMode == SceneMode.normal)
 			{
@@ -223,9 +222,8 @@ public partial class GameScene : SceneBase {
 	new public void GameDie(float delay, string dieType)
 	{
 		StopProgressSkillBtn();
-		DG.Tweening.Sequence mySequence = DOTween.Sequence();
 		// The die popup waits for the delay on scaled time, so slow motion stretches the wait.
-		mySequence.AppendInterval(delay).SetUpdate(false).AppendCallback(PopDieLayer);
+		DOTween.Sequence().AppendInterval(delay).SetUpdate(false).AppendCallback(PopDieLayer);
 		LevelFailEvent(dieType);
 		ccMapRoot_GameWorldMap.StopByHostDie();
 	}
@@ -362,7 +360,7 @@ public partial class GameScene : SceneBase {
 		CameraSpeedFix = true;
 		ccMainCameraTransform.DOKill ();
 		ccMainCameraTransform.DOLocalMove (Vector3.zero, 1f, false).SetEase (Ease.InOutSine);
-		ccMainCameraTransform.DOLocalRotate (new Vector3 (0f, 0f, 0f), 1f, RotateMode.Fast).SetEase (Ease.InOutSine).OnComplete (delegate
+		ccMainCameraTransform.DOLocalRotate (Vector3.zero, 1f, RotateMode.Fast).SetEase (Ease.InOutSine).OnComplete (delegate
 		{
 			CameraSpeedFix = false;
 		});
@@ -402,7 +400,7 @@ public partial class GameScene : SceneBase {
 	{
 		if (!CameraSpeedFix) {
 			DOTween.Kill ("CameraSmooth");
-			ccMainCameraTransform.DOLocalMove (new Vector3 (0f, 0f, 0f), 1f, false).SetEase (Ease.InOutSine).SetId ("CameraSmooth");
+			ccMainCameraTransform.DOLocalMove (Vector3.zero, 1f, false).SetEase (Ease.InOutSine).SetId ("CameraSmooth");
 		}
 	}
 	public void RefreshCurrencyCount() {
@@ -443,7 +441,7 @@ public partial class GameScene : SceneBase {
 	}
 	void AddLevelMarkLayer()
 	{
-		LevelMarkLayer levelMarkLayer = LevelMarkLayer.Create(ccLevelMarkTransform, sceneMode);
+		LevelMarkLayer.Create(ccLevelMarkTransform, sceneMode);
 	}
 	void AddKillLayer()
 	{
@@ -462,7 +460,7 @@ public partial class GameScene : SceneBase {
 		text.text = t;
 		// Green is used for gains; for losses, red is the host and white any other car.
 		text.color = isAdd ? Color.green : (isHost ? Color.red : Color.white);
-		Vector3 vector = new Vector3 ((float)UnityEngine.Random.Range (-32, 32), (float)UnityEngine.Random.Range (40, 60), 0f);
+		Vector3 vector = new Vector3 (UnityEngine.Random.Range (-32, 32), UnityEngine.Random.Range (40, 60), 0f);
 		text.transform.DOLocalMove (vector, 0.3f, false).SetRelative (true).SetEase (Ease.OutSine);
 		text.DOFade (0f, 0.15f).SetDelay (delay);
 		// Destroyed after 0.5 seconds whatever the fade delay; if the delay is 0.5 or more, the

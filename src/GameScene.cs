@@ -350,7 +350,7 @@ public partial class GameScene : SceneBase
     /// This is static, so one value is shared by every GameScene instance and it outlives any
     /// single instance.
     /// </summary>
-    public static GameScene.SceneMode sceneMode;
+    public static SceneMode sceneMode;
     private CarHost mHost;
     private LevelInfoTemplate mLevelInfoPre;
     private LevelInfoTemplate mLevelInfoCur;
