@@ -62,7 +62,7 @@ public class DiamondAdsLayer : PopupPanel
         {
             GameManager gm = GameManager.getInstance();
             SampleSound2D.PlayEffect("1007");
-            gm.ShowDiamondAddtionAction(mRewardCount, 0.8f, 0.25f);
+            gm.ShowDiamondAdditionAction(mRewardCount, 0.8f, 0.25f);
             gm.AddDiamondCount(mRewardCount, "DiamondAds");
             gm.FlyDiamond(ccAdsBtn_CustomButton.transform, false);
             ccAdsBtn_CustomButton.setEnable(false);

@@ -57,7 +57,7 @@ public partial class FinishLayer : PopupPanel
         GameManager gm = GameManager.getInstance();
         if (GainDiamond > 0)
         {
-            gm.ShowDiamondAddtionAction(GainDiamond, 0.8f, 0.25f);
+            gm.ShowDiamondAdditionAction(GainDiamond, 0.8f, 0.25f);
             gm.AddDiamondCount(GainDiamond, "finish");
         }
         GotFlag = (int)gm.GetGlobalTemplateABTString("FinishGotFlag");

@@ -186,7 +186,7 @@ public partial class FinishLayer : PopupPanel
 
     private void AddFlag(float delay)
     {
-        GameManager.getInstance().ShowFlagAddtionAction(GotFlag, 0.8f, 0.25f + delay);
+        GameManager.getInstance().ShowFlagAdditionAction(GotFlag, 0.8f, 0.25f + delay);
         GameManager.getInstance().AddFlagCount(GotFlag, "finish");
     }
 

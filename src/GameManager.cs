@@ -35,12 +35,12 @@ public class GameManager
     public bool IsFinish = false;
 
     // Ads
-    public bool FB_COUNTYR_IS_CN = false;
+    public bool FB_COUNTRY_IS_CN = false;
 
     public float GC_AdsBtnShowTime = 30;
 
     /// <summary>
-    /// 3GObject
+    /// 3D GameObject
     /// T1_，T2_，T3_，Item_ 为父节点
     /// </summary>
     public Transform RootParent3D;
@@ -393,16 +393,16 @@ public class GameManager
             return null;
         }
         LevelInfoTemplate levelInfoTemplate = null;
-        foreach (ThemeTemplate tmp in ItemManager.Instance.ThemesInfo)
+        foreach (ThemeTemplate theme in ItemManager.Instance.ThemesInfo)
         {
-            if (CurrentMiniIndex <= tmp.LevelsList.Count)
+            if (CurrentMiniIndex <= theme.LevelsList.Count)
             {
-                levelInfoTemplate = tmp.LevelsList[CurrentMiniIndex - 1];
+                levelInfoTemplate = theme.LevelsList[CurrentMiniIndex - 1];
                 break;
             }
             else
             {
-                CurrentMiniIndex -= tmp.LevelsList.Count;
+                CurrentMiniIndex -= theme.LevelsList.Count;
                 ++CurrentThemeIndex;
             }
         }
@@ -518,14 +518,14 @@ public class GameManager
         }
     }
 
-    public void AddCashCount(int addtion, string source)
+    public void AddCashCount(int addition, string source)
     {
         int count = GetCashCount();
-        count += addtion;
+        count += addition;
         SetCashCount(count);
         // addOrReduce is 1 for gains and zero changes and 0 for spending. The amount is always
         // sent as a positive magnitude.
-        TrackCurrency("cash", addtion >= 0 ? 1 : 0, Mathf.Abs(addtion), count, source);
+        TrackCurrency("cash", addition >= 0 ? 1 : 0, Mathf.Abs(addition), count, source);
     }
 
     public void SetCashCount(int count)
@@ -549,43 +549,43 @@ public class GameManager
         GameObject.Destroy(obj, 3.0f);
     }
 
-   public void ShowCashAddtionAction(int addtion, float p, float d)
+   public void ShowCashAdditionAction(int addition, float duration, float delay)
     {
         int cur = GetCashCount();
-        int to = cur + addtion;
+        int to = cur + addition;
         // Only the displayed number is animated. Nothing is saved, so call AddCashCount separately
         // to change the balance.
         DOTween.To(() => cur, (int a) =>
         {
             cur = a;
             mGameScene.RefreshCash(cur);
-        }, to, p)
-        .SetDelay(d)
+        }, to, duration)
+        .SetDelay(delay)
         .SetEase(Ease.Linear)
         .SetUpdate(true);
     }
 
-    public void ShowDiamondAddtionAction(int addtion, float p, float d)
+    public void ShowDiamondAdditionAction(int addition, float duration, float delay)
     {
         int cur = GetDiamondCount();
-        int to = cur + addtion;
+        int to = cur + addition;
         DOTween.To(() => cur, (int a) =>
         {
             cur = a;
             mGameScene.RefreshDiamond(cur);
-        }, to, p)
-        .SetDelay(d)
+        }, to, duration)
+        .SetDelay(delay)
         .SetEase(Ease.Linear)
         .SetUpdate(true);
     }
 
-    public void AddDiamondCount(int addtion, string source)
+    public void AddDiamondCount(int addition, string source)
     {
         int count = GetDiamondCount();
-        count += addtion;
+        count += addition;
         SetDiamondCount(count);
         // The "diaomnd" spelling is the currency type string sent to analytics.
-        TrackCurrency("diaomnd", addtion >= 0 ? 1 : 0, Mathf.Abs(addtion), count, source);
+        TrackCurrency("diaomnd", addition >= 0 ? 1 : 0, Mathf.Abs(addition), count, source);
     }
 
     public void SetDiamondCount(int count)
@@ -632,26 +632,26 @@ public class GameManager
         return PlayerPrefs.GetInt("Flag", 0);
     }
 
-    public void ShowFlagAddtionAction(int addtion, float p, float d)
+    public void ShowFlagAdditionAction(int addition, float duration, float delay)
     {
         int cur = GetFlagCount();
-        int to = cur + addtion;
+        int to = cur + addition;
         DOTween.To(() => cur, (int a) =>
         {
             cur = a;
             mGameScene.RefreshFlag(cur);
-        }, to, p)
-        .SetDelay(d)
+        }, to, duration)
+        .SetDelay(delay)
         .SetEase(Ease.Linear)
         .SetUpdate(true);
     }
 
-    public void AddFlagCount(int addtion, string source)
+    public void AddFlagCount(int addition, string source)
     {
         int count = GetFlagCount();
-        count += addtion;
+        count += addition;
         SetFlagCount(count);
-        TrackCurrency("flag", addtion >= 0 ? 1 : 0, Mathf.Abs(addtion), count, source);
+        TrackCurrency("flag", addition >= 0 ? 1 : 0, Mathf.Abs(addition), count, source);
     }
 
     public void TapticImpact(YHApplication.TapticImpactType tapticImpactType)
@@ -729,7 +729,7 @@ public class GameManager
     }
 
     /// <summary>
-    /// 区分是ガイド教学的类型
+    /// 区分引导教学的类型
     /// </summary>
     /// <param name="step"></param>
     public void TrackGuide(eTrackGuideType step)
@@ -809,11 +809,11 @@ public class GameManager
     /// </summary>
     public void RefreshRemoteParams()
     {
-        JsonData mRemote = GameApplication.Instance.GetRemoteOriginalJsonData();
-        if (mRemote != null)
+        JsonData remoteJson = GameApplication.Instance.GetRemoteOriginalJsonData();
+        if (remoteJson != null)
         {
             RemoteParamsIsRefresh = true;
-            mAdsJson = mRemote;
+            mAdsJson = remoteJson;
             RefreshCloudParams();
         }
     }
@@ -823,11 +823,10 @@ public class GameManager
     /// </summary>
     public void RefreshCloudParams()
     {
-        JsonData mData = null;
-        mData = GetAdsInfo("GameController");
+        JsonData gameControllerJson = GetAdsInfo("GameController");
         // The config must contain GameController.AdsBtnShowTime, or this throws. Both the bundled
         // and remote JSON need it.
-        GC_AdsBtnShowTime = float.Parse(mData["AdsBtnShowTime"].ToString());
+        GC_AdsBtnShowTime = float.Parse(gameControllerJson["AdsBtnShowTime"].ToString());
     }
 
     /// <summary>
@@ -1074,7 +1073,6 @@ public class GameManager
     public void OnADWasClicked()
     {
         TrackAd(eTrackAdBehavior.ohayoo_game_ad_click, sLastPlayAdsTag);
-        return;
     }
 #region 广告内购
 
@@ -1143,7 +1141,7 @@ public class GameManager
         get
         {
             // firstLaunchTicks is the saved first launch, set when the GameManager starts.
-            return System.DateTime.Now.Ticks - firstLaunchTicks < System.TimeSpan.TicksPerHour * 24;
+            return System.DateTime.Now.Ticks - firstLaunchTicks < System.TimeSpan.TicksPerDay;
         }
     }
 
@@ -1161,7 +1159,7 @@ public class GameManager
     {
         get
         {
-            return (long)(System.DateTime.Now.Ticks / System.TimeSpan.TicksPerSecond);
+            return System.DateTime.Now.Ticks / System.TimeSpan.TicksPerSecond;
         }
     }
 
@@ -1341,19 +1339,19 @@ public class GameManager
 
     public void RateInGame(System.Action beforeCb, System.Action afterCb)
     {
-        int nowday = nowDay;
+        int today = nowDay;
         // Rating prompt shows at most once per calendar day and needs the remote "ratingsGuide"
         // flag. The first prompt is allowed from level 6 and the second from level 12. A "like"
         // answer adds a second increment, so RateInGameTimes reaches 2 after one positive answer
         // and no further prompt appears.
-        if (GameApplication.Instance.CanRateInGame() && ratingsGuide && nowday > LastRateInGameDay && RateInGameTimes < 2 && CurrentLevel >= (RateInGameTimes + 1) * 6)
+        if (GameApplication.Instance.CanRateInGame() && ratingsGuide && today > LastRateInGameDay && RateInGameTimes < 2 && CurrentLevel >= (RateInGameTimes + 1) * 6)
         {
             beforeCb();
 
             // The counter and day are saved before the panel opens, so closing the app mid-prompt
             // still counts as one shown prompt.
             RateInGameTimes++;
-            LastRateInGameDay = nowday;
+            LastRateInGameDay = today;
             RatePanel.Create(mGameScene.ccCanvasTransform, (like) => 
             {
                 if (like)
@@ -1368,11 +1366,11 @@ public class GameManager
     }
 #endregion
 
-    public Vector2 GetUGUIPosition(RectTransform parent, Vector3 p3)
+    public Vector2 GetUGUIPosition(RectTransform parent, Vector3 worldPosition)
     {
-        Vector2 p2;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(parent, mGameScene.ccMainCamera_Camera.WorldToScreenPoint(p3), mGameScene.ccCanvasCamera_Camera, out p2);
-        return p2;
+        Vector2 localPoint;
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(parent, mGameScene.ccMainCamera_Camera.WorldToScreenPoint(worldPosition), mGameScene.ccCanvasCamera_Camera, out localPoint);
+        return localPoint;
     }
 
     /// <summary>
@@ -1427,9 +1425,9 @@ public class GameManager
         if (obj.GetComponent<ParticleSystem>())
             obj.GetComponent<ParticleSystem>().Play();
 
-        ParticleSystem[] cs = obj.GetComponentsInChildren<ParticleSystem>();
-        for (int i = 0; i < cs.Length; i++)
-            cs[i].Play();
+        ParticleSystem[] particleSystems = obj.GetComponentsInChildren<ParticleSystem>();
+        for (int i = 0; i < particleSystems.Length; i++)
+            particleSystems[i].Play();
     }
 
     public void StopEffects(GameObject obj)
@@ -1440,9 +1438,9 @@ public class GameManager
         if (obj.GetComponent<ParticleSystem>())
             obj.GetComponent<ParticleSystem>().Stop();
 
-        ParticleSystem[] cs = obj.GetComponentsInChildren<ParticleSystem>();
-        for (int i = 0; i < cs.Length; i++)
-            cs[i].Stop();
+        ParticleSystem[] particleSystems = obj.GetComponentsInChildren<ParticleSystem>();
+        for (int i = 0; i < particleSystems.Length; i++)
+            particleSystems[i].Stop();
     }
 
     public void PlayEffect(string key)
