@@ -146,7 +146,7 @@ public class CarHost : Car
             return;
         }
         if (collision.gameObject.layer == 20) {
-            GameManager.getInstance().GetGameScene().ExcuteUrgentTask(UrgentTaskType.hitObstacle);
+            GameManager.getInstance().GetGameScene().ExecuteUrgentTask(UrgentTaskType.hitObstacle);
             return;
         }
         CarAI otherCar = collision.gameObject.GetComponent<CarAI>();

@@ -15,7 +15,7 @@ public partial class GameScene : SceneBase {
 		// popup.
 		if (mLevelInfoCur.LevelType == "1" && WeaponTrialHelper.GetCanPop())
 		{
-			mTrialWeaponTemplate = WeaponTrialHelper.GetWepaon();
+			mTrialWeaponTemplate = WeaponTrialHelper.GetWeapon();
 			if (mTrialWeaponTemplate != null)
 			{
 				HideUIs();
@@ -209,9 +209,9 @@ public partial class GameScene : SceneBase {
 		GameManager.getInstance().ResetGameData(true);
 		LoadingScene.GotoScene("GameScene", "LoadingScene");
 	}
-	public void ExcuteUrgentTask(UrgentTaskType type){
+	public void ExecuteUrgentTask(UrgentTaskType type){
 		if (mUrgentTaskPanel) {
-			mUrgentTaskPanel.Excute (type);
+			mUrgentTaskPanel.Execute (type);
 		}
 	}
 	public void TakeUrgentTaskRewards(){

@@ -280,7 +280,7 @@ public class GameWorldMap : MonoBehaviour
             {
                 if (near)
                 {
-                    gs.ExcuteUrgentTask(UrgentTaskType.hitObstacle);
+                    gs.ExecuteUrgentTask(UrgentTaskType.hitObstacle);
                     host.mCarBody.Hurt(host.TotalHP * TrapDamage, null);
                 }
                 if (!TutorialHelper.GetTrapState())

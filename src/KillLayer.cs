@@ -27,7 +27,7 @@ public class KillLayer : MonoBehaviour
         mKillCountLabel.transform.DOPunchScale(Vector3.one * 0.3f, 0.3f, 10, 1f);
         if (gm.GetGameScene())
         {
-            gm.GetGameScene().ExcuteUrgentTask(UrgentTaskType.killAI);
+            gm.GetGameScene().ExecuteUrgentTask(UrgentTaskType.killAI);
         }
     }
 

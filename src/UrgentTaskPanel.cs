@@ -3,7 +3,7 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 
-// The level's urgent task, e.g. "hitObstacle:3": counted by Excute, paid by TakeRewards at the finish.
+// The level's urgent task, e.g. "hitObstacle:3": counted by Execute, paid by TakeRewards at the finish.
 public class UrgentTaskPanel : MonoBehaviour
 {
     private UrgentTaskType mType;
@@ -26,7 +26,7 @@ public class UrgentTaskPanel : MonoBehaviour
         return panel;
     }
 
-    public void Excute(UrgentTaskType type)
+    public void Execute(UrgentTaskType type)
     {
         if (type != mType || IsCompleted)
         {

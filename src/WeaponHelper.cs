@@ -5,7 +5,7 @@ using UnityEngine;
 /// A weapon fitted on a weapon zone of a car. Abstract, so a blank zone answers null to
 /// GetComponent&lt;WeaponHelper&gt;() until WeaponHelperUtils.Create fits one of its kinds:
 /// BladeWeaponHelper (Type 1), GunWeaponHelper (Type 2), MissileWeaponHelper (Type 3).
-/// Every CD seconds it hits the nearest AI car in reach (TargetRaidus) that its kind can aim at,
+/// Every CD seconds it hits the nearest AI car in reach (TargetRadius) that its kind can aim at,
 /// for AP. HP, Power, AP and CD come from the comma lists of the template at the weapon level.
 /// </summary>
 public abstract class WeaponHelper : MonoBehaviour
@@ -79,7 +79,7 @@ public abstract class WeaponHelper : MonoBehaviour
 
     public virtual float Reach
     {
-        get { return mTemplate.TargetRaidus > 0 ? mTemplate.TargetRaidus : 4f; }
+        get { return mTemplate.TargetRadius > 0 ? mTemplate.TargetRadius : 4f; }
     }
 
     /// <summary>Whether an AI car at offset d (AI minus this car) is in this kind's line of fire.</summary>

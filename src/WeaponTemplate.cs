@@ -22,9 +22,9 @@ public class WeaponTemplate
 	public string UpgradeCost_1;
 	public string UpgradeCost_2;
 	public string UpgradeCost_3;
-	public float TargetRaidus;
+	public float TargetRadius;
 	public float ResumeTime;
-	public string AddtionTime;
+	public string AdditionTime;
 	public string Duration;
 	public string CD;
 	public string AP_1;
@@ -106,9 +106,9 @@ public class WeaponTemplate
 			template.UpgradeCost_1 = values[11]; 
 			template.UpgradeCost_2 = values[12]; 
 			template.UpgradeCost_3 = values[13]; 
-			float.TryParse(values[14], out template.TargetRaidus); 
+			float.TryParse(values[14], out template.TargetRadius); 
 			float.TryParse(values[15], out template.ResumeTime); 
-			template.AddtionTime = values[16]; 
+			template.AdditionTime = values[16]; 
 			template.Duration = values[17]; 
 			template.CD = values[18]; 
 			template.AP_1 = values[19]; 

@@ -22,7 +22,7 @@ public static class WeaponTrialHelper
     /// <summary>
     /// The first locked store weapon opening by the current level plus the margin, or null.
     /// </summary>
-    public static StoreTemplate GetWepaon()
+    public static StoreTemplate GetWeapon()
     {
         int level = GameManager.getInstance().CurrentLevel;
         foreach (StoreTemplate t in StoreTemplate.Lis())
