@@ -10,7 +10,7 @@ public class CarAI : Car
     public AITemplate mTemplate;
     public int Direction = 1;
     public const float WakeRange = 80f;
-    private float mOutControl;
+    private float mOutControlTime;
     private float mAttackTimer;
 
     public static CarAI Create(AITemplate tem, GameWorldMap map, int direction, Vector3 pos)
@@ -38,7 +38,7 @@ public class CarAI : Car
     /// <summary>A shove: the car stops steering for a moment.</summary>
     public void OnOutControlEnter()
     {
-        mOutControl = 0.5f;
+        mOutControlTime = 0.5f;
     }
 
     public override void OnHurt(Car attacker)
@@ -76,8 +76,8 @@ public class CarAI : Car
         if (mMap.IsPlaying && host && !host.die && !die)
         {
             float dz = mSelfTrans.position.z - host.mSelfTrans.position.z;
-            if (mOutControl > 0)
-                mOutControl -= Time.deltaTime;
+            if (mOutControlTime > 0)
+                mOutControlTime -= Time.deltaTime;
             else if (dz > 0 && dz < mTemplate.Reach)
                 targetX = host.mSelfTrans.position.x;
 

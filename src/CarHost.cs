@@ -60,11 +60,11 @@ public class CarHost : Car
 
         // Only the parts that are found get an entry. CarTrunks and CarTrunksSavePosition are
         // always added in step, so the same index refers to the same part in both lists.
-        string[] Characters = {"CarBody", "Weapon", "Character"};
+        string[] partNames = {"CarBody", "Weapon", "Character"};
         GameObject sub = null;
-        for (int i = 0; i < Characters.Length; i++)
+        for (int i = 0; i < partNames.Length; i++)
         {
-            sub = YHUtils.FindGameObjectByName(CarTrunk, Characters[i]);
+            sub = YHUtils.FindGameObjectByName(CarTrunk, partNames[i]);
             if (sub) {
                 CarTrunks.Add(sub.transform);
                 CarTrunksSavePosition.Add(sub.transform.localPosition);
@@ -93,7 +93,7 @@ public class CarHost : Car
 
         // The parts bob 0.0075 up over 0.05 s and back down over the next 0.05 s. The loop repeats
         // until StopIdleAction kills it by id.
-        Sequence sequence = DOTween.Sequence()
+        DOTween.Sequence()
             .SetId("CarTrunkIdle")
             .SetLoops(-1, LoopType.Yoyo)
             .AppendCallback(()=> {

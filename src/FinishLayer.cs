@@ -71,7 +71,7 @@ public partial class FinishLayer : PopupPanel
                         OpenCarOrWeapon();
                         GameManager.getInstance().GetGameScene().SetTrialWeapon(GotWeaponInfo);
                         CarStuffsHelper.SetTrial(GotWeaponInfo.Slot, GotWeaponInfo.Index);
-                        CloseEvent(("adsWeapon"));
+                        CloseEvent("adsWeapon");
 
                         GiftLayerCloseEvent(GotWeaponInfo.key, "ads");
                     }
@@ -255,18 +255,18 @@ public partial class FinishLayer : PopupPanel
         var arrowPosition = ccDTArrow_RectTransform.localPosition.x + bgWid / 2;
         var degree = arrowPosition / bgWid;
 
-        var nadt = GiftAdsTimes;
+        var newAdsTimes = GiftAdsTimes;
         for (Int32 i = DTDegree.Length - 1; i >= 0; --i)
         {
             if (degree >= DTDegree[i])
             {
-                nadt = DTNumbers[i];
+                newAdsTimes = DTNumbers[i];
                 break;
             }
         }
-        if (nadt != GiftAdsTimes)
+        if (newAdsTimes != GiftAdsTimes)
         {
-            GiftAdsTimes = nadt;
+            GiftAdsTimes = newAdsTimes;
 
             if (IsDiamond)
             {

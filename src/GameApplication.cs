@@ -3,10 +3,6 @@ using UnityEngine;
 
 public class GameApplication : YHApplicationImp
 {
-    public GameApplication()
-    {
-    }
-
     private static GameApplication _instance;
     public static GameApplication Instance
     {
@@ -41,8 +37,8 @@ public class GameApplication : YHApplicationImp
 
         Application.targetFrameRate = 60;
 
-        SampleSound2D.OnKey2Audio = new SampleSound2D.EventKey2AudioInfo(Sound2DKey2AudioProxy.OnKey2Audio);
-        SampleSound2D.OnKey2AudioNoParam = new SampleSound2D.EventKey2AudioInfoNoParam(Sound2DKey2AudioProxy.OnKey2AudioNoParam);
+        SampleSound2D.OnKey2Audio = Sound2DKey2AudioProxy.OnKey2Audio;
+        SampleSound2D.OnKey2AudioNoParam = Sound2DKey2AudioProxy.OnKey2AudioNoParam;
         Login();
         Input.multiTouchEnabled = false;
         RegisterLocalNotification();

@@ -56,27 +56,27 @@ public class GameWorldMap : MonoBehaviour
         Cars.Remove(car);
     }
 
-    public void Serialize(LevelInfoTemplate level, bool b)
+    public void Serialize(LevelInfoTemplate level, bool buildObjects)
     {
         TextAsset text = Resources.Load<TextAsset>("Map/" + level.JsonName.Replace(".json", ""));
         JsonData map = text ? JsonMapper.ToObject(text.text) : new JsonData();
         Length = Num(map, "length", Length);
         HalfWidth = Num(map, "width", HalfWidth * 2) / 2;
         Speed = Num(map, "speed", Speed);
-        if (b)
+        if (buildObjects)
         {
             Transform road = YHUtils.Instantiate("Entities/Map/Road", transform).transform;
             road.localPosition = new Vector3(0, 0, Length / 2);
             road.localScale = new Vector3(HalfWidth * 2, 1, Length);
         }
-        foreach (string list in new[] { "pickups", "marks" })
+        foreach (string group in new[] { "pickups", "marks" })
         {
-            if (!map.Keys.Contains(list)) continue;
-            for (int i = 0; i < map[list].Count; i++)
+            if (!map.Keys.Contains(group)) continue;
+            for (int i = 0; i < map[group].Count; i++)
             {
-                JsonData d = map[list][i];
+                JsonData d = map[group][i];
                 Mark m = new Mark { type = (string)d["type"], x = Num(d, "x", 0), z = Num(d, "z", 0) };
-                if (b)
+                if (buildObjects)
                 {
                     m.obj = YHUtils.Instantiate("Entities/Map/" + m.type, transform);
                     m.obj.transform.localPosition = new Vector3(m.x, 0, m.z);

@@ -220,8 +220,7 @@ public class GuideLayer : MonoBehaviour
     {
         // Texts whose object name starts with "@" are treated as template keys and replaced with
         // their text. All other texts keep what the prefab holds.
-        List<Text> textlist = new List<Text>(base.GetComponentsInChildren<Text>());
-        foreach (var item in textlist)
+        foreach (var item in GetComponentsInChildren<Text>())
         {
             if (item.name.StartsWith("@"))
             {
@@ -246,15 +245,14 @@ public class GuideLayer : MonoBehaviour
         // The element is re-parented under this overlay's UILayer child so it draws above the
         // dimmed layer. Setting parent this way keeps its world position, so it stays where it was
         // on screen.
-        rt.parent = YHUtils.FindGameObjectByName(gameObject, "UILayer").GetComponent<Transform>();
+        rt.parent = YHUtils.FindGameObjectByName(gameObject, "UILayer").transform;
     }
     private void ClosePanel()
     {
         // The handler is removed before the element is returned, so a later tap on the same button
         // does not call into a destroyed overlay.
         mFloatButton.onClick -= ClosePanel;
-        Transform ft = mFloatObject.GetComponent<Transform>();
-        ft.parent = mFloatObjectParent;
+        mFloatObject.transform.parent = mFloatObjectParent;
         // Once this object is destroyed, Unity's overloaded null check makes sInstance compare
         // equal to null, so the next Create builds a new overlay.
         Destroy(gameObject);

@@ -6,9 +6,9 @@ using UnityEngine;
 /// </summary>
 public class MissileWeaponHelper : WeaponHelper
 {
-    private float mActive;
+    private float mActiveTime;
 
-    protected override bool Armed { get { return mActive > 0; } }
+    protected override bool Armed { get { return mActiveTime > 0; } }
 
     protected override bool Aims(Vector3 d)
     {
@@ -17,7 +17,7 @@ public class MissileWeaponHelper : WeaponHelper
 
     protected override void Update()
     {
-        mActive -= Time.deltaTime;
+        mActiveTime -= Time.deltaTime;
         base.Update();
     }
 
@@ -31,7 +31,7 @@ public class MissileWeaponHelper : WeaponHelper
 
     public override void RefreshTime()
     {
-        mActive = Duration;
+        mActiveTime = Duration;
         mTimer = CD;
         GameManager.getInstance().StopEffects(WeaponObj);
     }

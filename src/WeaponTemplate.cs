@@ -84,12 +84,12 @@ public class WeaponTemplate
 			template.PrefabsName = values[4]; 
 			// Empty entries from stray or trailing commas are skipped; Characters holds the first
 			// listed character, or stays null when none are listed.
-			string[] CharactersString = values[5].Split (new char[]{ ',' });
-			for (int j = 0; j < CharactersString.Length; j++)
+			string[] characterKeys = values[5].Split (new char[]{ ',' });
+			for (int j = 0; j < characterKeys.Length; j++)
 			{
-				if (CharactersString [j] != string.Empty)
+				if (characterKeys [j] != string.Empty)
 				{
-					template.CharactersList.Add (CharacterTemplate.Tem ( CharactersString [j]));
+					template.CharactersList.Add (CharacterTemplate.Tem ( characterKeys [j]));
 				}
 			}
 			if (template.CharactersList.Count > 0)
