@@ -18,7 +18,7 @@ public partial class GameScene : SceneBase
     #region Cheating
     /// <summary>
     /// Static, so the typed level name outlives the GameScene reload that OnCSLLoadBtnClicked
-    /// starts and stays set until something overwrites it.
+    /// starts, whose Awake loads that level and clears it.
     /// </summary>
     private static string CSLName = string.Empty;
 
@@ -245,7 +245,6 @@ public partial class GameScene : SceneBase
         diamondAdsLayer.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale, true);
     }
 
-    #region airdropGiftbox2
     #region airdropGiftbox
     private void OnClickAirdropGiftBox()
     {
@@ -268,7 +267,6 @@ public partial class GameScene : SceneBase
         } 
         #endregion
     } 
-    #endregion
     #endregion
     #endregion
     private void Update()

@@ -18,6 +18,8 @@ public partial class GameScene : SceneBase
         }
     }
 
+    #endregion
+    #region ccCSL_Pre1
     public GameObject ccCSL_Pre1
     {
         get
@@ -30,8 +32,6 @@ public partial class GameScene : SceneBase
         }
     }
 
-    #endregion
-    #region ccCSL_Pre1
     public CustomButton ccCSL_Pre1_CustomButton
     {
         get
@@ -44,6 +44,8 @@ public partial class GameScene : SceneBase
         }
     }
 
+    #endregion
+    #region ccCSL_Pre10
     public GameObject ccCSL_Pre10
     {
         get
@@ -56,8 +58,6 @@ public partial class GameScene : SceneBase
         }
     }
 
-    #endregion
-    #region ccCSL_Pre10
     public CustomButton ccCSL_Pre10_CustomButton
     {
         get
@@ -70,6 +70,8 @@ public partial class GameScene : SceneBase
         }
     }
 
+    #endregion
+    #region ccCSL_InputField
     public GameObject ccCSL_InputField
     {
         get
@@ -82,8 +84,6 @@ public partial class GameScene : SceneBase
         }
     }
 
-    #endregion
-    #region ccCSL_InputField
     public InputField ccCSL_InputField_InputField
     {
         get
@@ -96,6 +96,8 @@ public partial class GameScene : SceneBase
         }
     }
 
+    #endregion
+    #region ccCSL_LoadBtn
     public GameObject ccCSL_LoadBtn
     {
         get
@@ -108,8 +110,6 @@ public partial class GameScene : SceneBase
         }
     }
 
-    #endregion
-    #region ccCSL_LoadBtn
     public CustomButton ccCSL_LoadBtn_CustomButton
     {
         get

@@ -793,8 +793,8 @@ public partial class GameScene : SceneBase
     /// </summary>
     public void AddHealth()
     {
-        // 0.3 is passed to the host as the heal amount, and the HP display then tweens to the new
-        // value.
+        // 0.3 is passed to the host as the share of its total HP to heal, and the HP display then
+        // tweens to the new value.
         mHost.AddHealth(0.3f);
         DoHPHeartAction();
     }
@@ -804,7 +804,7 @@ public partial class GameScene : SceneBase
     /// </summary>
     public void SetTrialWeapon ( StoreTemplate t )
     {
-        // Only the template is stored here. The weapon takes effect on the next GameScene Awake,
+        // Only the trial is handed over here. The weapon takes effect on the next GameScene Awake,
         // which consumes and clears it.
         GameManager.getInstance().TrialUse = true;
         GameManager.getInstance().TrialTemplate = t;

@@ -371,7 +371,7 @@ public partial class GameScene : SceneBase {
 			mAccEffect = GameManager.getInstance ().PlayITOEffect ("suduxian", ccMainCameraTransform, 0f).GetComponent<ParticleSystem> ();
 		}
 		mAccEffect.Play ();
-		// Keeps SetCameraDrive and SetCameraIdle from cancelling the sprint move; only
+		// Keeps SetCameraDrive and SetCameraIdle from cancelling the sprint move;
 		// SetCameraRunningView clears it, after its own tween ends.
 		CameraSpeedFix = true;
 		// Tweens tagged CameraSmooth are killed by id so a new zoom replaces the old one instead

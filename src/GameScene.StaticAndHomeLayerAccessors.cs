@@ -1294,8 +1294,6 @@ public partial class GameScene : SceneBase
         {
             if( !mCSL_Next10 )
             {
-                // Unlike "CSL_Next1", this object exposes no CustomButton or CanvasGroup here. Any
-                // button on it has to be fetched separately by the caller.
                 mCSL_Next10 = YHUtils.FindGameObjectByNameInAllChildren(gameObject, "CSL_Next10");
             }
             return mCSL_Next10;

@@ -1198,10 +1198,6 @@ public partial class GameScene : SceneBase
             return this.mCommonCollider_Transform;
         }
     }
-    /// <summary>
-    /// Only the GameObject is exposed for road. Callers reach its Transform or components
-    /// themselves.
-    /// </summary>
     public GameObject ccroad
     {
         get

@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Trial weapon offer. Type 1 (before a level): "TryBtn" equips it for a rewarded ad (a).
-/// Type 2 (after a level): "GetBtn" goes to get it (b). "CloseBtn" declines (c).
+/// Trial weapon offer. Type 1 (before a level): "TryBtn" equips it for a rewarded ad (onTry).
+/// Type 2 (after a level): "GetBtn" goes to get it (onGet). "CloseBtn" declines (onClose).
 /// </summary>
 public class TrialLayer : PopupPanel
 {

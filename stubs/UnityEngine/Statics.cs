@@ -62,7 +62,7 @@ namespace UnityEngine
 
         static string FilePath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
 
-        // Values are kept as "i:5", "f:0.5" or "s:text".
+        // Values are kept as "i:5" or "s:text".
         static Dictionary<string, string> Data
         {
             get

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The home-screen panels (JOBS 5-9, 11-13) as GameScene opens them, and the rules under them.
+/// The home-screen panels as GameScene opens them, and the rules under them.
 /// </summary>
 public class HomePanelTests
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The in-play and result panels (issue 6): pause, finish, die and reborn, kill count, level mark, urgent
+// The in-play and result panels: pause, finish, die and reborn, kill count, level mark, urgent
 // task, challenge result and continue.
 public class ResultPanelTests
 {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// App start, focus, back key, currencies, ad gating and config tables (JOBS 1-3, 20-22), and the rules
+/// App start, focus, back key, currencies, ad gating and config tables, and the rules
 /// under them.
 /// </summary>
 public class ServicesTests
