@@ -11,7 +11,7 @@ public static class Program
     public static int Main(string[] args)
     {
         new GameObject("SplashNode").AddComponent<SplashNode>();
-        GameApplication app = GameApplication.Instance;
+        _ = GameApplication.Instance;
         Engine.Step();
 
         string line;

@@ -10,17 +10,17 @@ namespace DG.Tweening
             DOTween.KillWhere(t => ReferenceEquals(t.target, target), complete);
 
         public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false) =>
-            DOTween.V(target, () => target.localPosition, v => target.localPosition = v, endValue, duration);
+            DOTween.Vector3Tween(target, () => target.localPosition, v => target.localPosition = v, endValue, duration);
 
         public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false) =>
-            DOTween.F(target, () => target.localPosition.x, x => { Vector3 p = target.localPosition; p.x = x; target.localPosition = p; }, endValue, duration);
+            DOTween.FloatTween(target, () => target.localPosition.x, x => { Vector3 p = target.localPosition; p.x = x; target.localPosition = p; }, endValue, duration);
 
         public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false) =>
-            DOTween.F(target, () => target.localPosition.y, y => { Vector3 p = target.localPosition; p.y = y; target.localPosition = p; }, endValue, duration);
+            DOTween.FloatTween(target, () => target.localPosition.y, y => { Vector3 p = target.localPosition; p.y = y; target.localPosition = p; }, endValue, duration);
 
         // Fast turns each angle the short way (at most 180 degrees); FastBeyond360 turns the full difference.
         public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast) =>
-            DOTween.V(target, () => target.localEulerAngles, v => target.localEulerAngles = v, endValue, duration,
+            DOTween.Vector3Tween(target, () => target.localEulerAngles, v => target.localEulerAngles = v, endValue, duration,
                 mode == RotateMode.FastBeyond360 ? null : (e, s) => new Vector3(Short(e.x - s.x), Short(e.y - s.y), Short(e.z - s.z)));
 
         static float Short(float a)
@@ -30,10 +30,10 @@ namespace DG.Tweening
         }
 
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration) =>
-            DOTween.V(target, () => target.localScale, v => target.localScale = v, endValue, duration);
+            DOTween.Vector3Tween(target, () => target.localScale, v => target.localScale = v, endValue, duration);
 
         public static Tweener DOScale(this Transform target, float endValue, float duration) =>
-            DOScale(target, new Vector3(endValue, endValue, endValue), duration);
+            target.DOScale(new Vector3(endValue, endValue, endValue), duration);
 
         // Random offsets that shrink to zero (with fadeOut) and end back at the start position.
         public static Tweener DOShakePosition(this Transform target, float duration, float strength = 1, int vibrato = 10, float randomness = 90, bool snapping = false, bool fadeOut = true)
@@ -65,18 +65,18 @@ namespace DG.Tweening
     public static class ShortcutExtensions46
     {
         public static Tweener DOFade(this CanvasGroup target, float endValue, float duration) =>
-            DOTween.F(target, () => target.alpha, a => target.alpha = a, endValue, duration);
+            DOTween.FloatTween(target, () => target.alpha, a => target.alpha = a, endValue, duration);
 
         public static Tweener DOFade(this Graphic target, float endValue, float duration) =>
-            DOTween.F(target, () => target.color.a, a => { Color c = target.color; c.a = a; target.color = c; }, endValue, duration);
+            DOTween.FloatTween(target, () => target.color.a, a => { Color c = target.color; c.a = a; target.color = c; }, endValue, duration);
 
         public static Tweener DOColor(this Graphic target, Color endValue, float duration) =>
-            DOTween.C(target, () => target.color, c => target.color = c, endValue, duration);
+            DOTween.ColorTween(target, () => target.color, c => target.color = c, endValue, duration);
 
         public static Tweener DOFillAmount(this Image target, float endValue, float duration) =>
-            DOTween.F(target, () => target.fillAmount, f => target.fillAmount = f, endValue, duration);
+            DOTween.FloatTween(target, () => target.fillAmount, f => target.fillAmount = f, endValue, duration);
 
         public static Tweener DOAnchorPosX(this RectTransform target, float endValue, float duration, bool snapping = false) =>
-            DOTween.F(target, () => target.anchoredPosition.x, x => target.anchoredPosition = new Vector2(x, target.anchoredPosition.y), endValue, duration);
+            DOTween.FloatTween(target, () => target.anchoredPosition.x, x => target.anchoredPosition = new Vector2(x, target.anchoredPosition.y), endValue, duration);
     }
 }

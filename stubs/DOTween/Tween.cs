@@ -172,15 +172,15 @@ namespace DG.Tweening
         public static Tweener To(DOGetter<int> getter, DOSetter<int> setter, int endValue, float duration) =>
             new ValueTween<int>(null, getter, setter, endValue, duration, (a, c, f) => (int)Math.Round(a + c * f), (e, s) => e - s);
 
-        public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration) => F(null, getter, setter, endValue, duration);
+        public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration) => FloatTween(null, getter, setter, endValue, duration);
 
-        internal static Tweener F(object target, DOGetter<float> g, DOSetter<float> s, float end, float d) =>
+        internal static Tweener FloatTween(object target, DOGetter<float> g, DOSetter<float> s, float end, float d) =>
             new ValueTween<float>(target, g, s, end, d, (a, c, f) => a + c * f, (e, st) => e - st);
 
-        internal static Tweener V(object target, DOGetter<Vector3> g, DOSetter<Vector3> s, Vector3 end, float d, Func<Vector3, Vector3, Vector3> diff = null) =>
+        internal static Tweener Vector3Tween(object target, DOGetter<Vector3> g, DOSetter<Vector3> s, Vector3 end, float d, Func<Vector3, Vector3, Vector3> diff = null) =>
             new ValueTween<Vector3>(target, g, s, end, d, (a, c, f) => a + c * f, diff ?? ((e, st) => e - st));
 
-        internal static Tweener C(object target, DOGetter<Color> g, DOSetter<Color> s, Color end, float d) =>
+        internal static Tweener ColorTween(object target, DOGetter<Color> g, DOSetter<Color> s, Color end, float d) =>
             new ValueTween<Color>(target, g, s, end, d, (a, c, f) => new Color(a.r + c.r * f, a.g + c.g * f, a.b + c.b * f, a.a + c.a * f),
                 (e, st) => new Color(e.r - st.r, e.g - st.g, e.b - st.b, e.a - st.a));
 

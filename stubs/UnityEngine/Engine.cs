@@ -52,7 +52,6 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            pending.Clear();
             sceneToLoad = null;
             foreach (GameObject g in all.Where(g => g.tr.mParent == null).ToArray()) DestroyNow(g);
             foreach (GameObject g in all.ToArray()) { g.destroyed = true; foreach (Component c in g.comps) c.destroyed = true; }
@@ -86,14 +85,14 @@ namespace UnityEngine
             return null;
         }
 
-        static IEnumerable<GameObject> Bfs(IEnumerable<GameObject> start, string name, bool any)
+        static IEnumerable<GameObject> Bfs(IEnumerable<GameObject> start, string name, bool includeInactive)
         {
-            var q = new Queue<GameObject>(start.Where(g => any || g.activeInHierarchy));
+            var q = new Queue<GameObject>(start.Where(g => includeInactive || g.activeInHierarchy));
             while (q.Count > 0)
             {
                 GameObject g = q.Dequeue();
                 if (g.name == name) yield return g;
-                foreach (Transform c in g.tr.children) if (any || c.go.activeInHierarchy) q.Enqueue(c.go);
+                foreach (Transform c in g.tr.children) if (includeInactive || c.go.activeInHierarchy) q.Enqueue(c.go);
             }
         }
 

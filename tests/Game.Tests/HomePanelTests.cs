@@ -212,7 +212,7 @@ public class HomePanelTests
         World.Tap("ChallengeBtn");
         Assert.Equal("1/3", World.Label("ChallengePanel/LevelLabel"));
         World.Tap("StartBtn");
-        GameScene scene = World.WaitForScene();
+        World.WaitForScene();
         Assert.Equal(GameScene.SceneMode.challenge, GameScene.sceneMode);
         Assert.Equal(ChallengeManager.State.playing, ChallengeManager.instance.state);
         Assert.Contains("Key:</color>challenge:1", World.Log);

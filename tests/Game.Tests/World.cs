@@ -39,7 +39,7 @@ public static class World
             PlayerPrefs.SetInt("LevelIndex", level);
         }
         new GameObject("SplashNode").AddComponent<SplashNode>();
-        GameApplication app = GameApplication.Instance;
+        _ = GameApplication.Instance;
         return WaitForScene();
     }
 
