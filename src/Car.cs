@@ -3,7 +3,6 @@ using UnityEngine;
 
 /// <summary>
 /// Base of the player's car (CarHost) and the AI cars (CarAI). Cars drive down the road along +z.
-/// Abstract, so GetComponent&lt;Car&gt;() on a blank object finds a car instead of adding one.
 /// </summary>
 public abstract class Car : MonoBehaviour
 {

@@ -83,7 +83,7 @@ public partial class FinishLayer : PopupPanel
 
         if (GotWeaponInfo == null)
         {
-            // The arrow band needs a real width; a blank placeholder has none.
+            // The ×N bar's size, on which the bands below are laid out.
             ccDTBg_RectTransform.sizeDelta = new Vector2(500f, 60f);
             GiftAdsTimes = DTNumbers[0];
             ccAdsCountLabel_Text.text = KMHelper.KM((BoxTag == "diamond" ? GiftDiamondCount : GiftCashCount) * GiftAdsTimes);

@@ -2,8 +2,7 @@ using System.Globalization;
 using UnityEngine;
 
 /// <summary>
-/// A weapon fitted on a weapon zone of a car. Abstract, so a blank zone answers null to
-/// GetComponent&lt;WeaponHelper&gt;() until WeaponHelperUtils.Create fits one of its kinds:
+/// A weapon fitted on a weapon zone of a car by WeaponHelperUtils.Create, as one of its kinds:
 /// BladeWeaponHelper (Type 1), GunWeaponHelper (Type 2), MissileWeaponHelper (Type 3).
 /// Every CD seconds it hits the nearest AI car in reach (TargetRadius) that its kind can aim at,
 /// for AP. HP, Power, AP and CD come from the comma lists of the template at the weapon level.
