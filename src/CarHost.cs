@@ -460,7 +460,7 @@ public class CarHost : Car
 
     public override void ToStatic(float delay) {
         // While static, the car is pinned sideways and cannot turn about Y. ToDynamic frees X
-        // movement again and locks Z rotation instead.
+        // movement again and locks Z rotation as well.
         mainRigidbody.constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezeRotationY;
         StopDriveEffect();
     }
