@@ -460,8 +460,8 @@ public partial class GameScene : SceneBase {
 		text.text = t;
 		// Green is used for gains; for losses, red is the host and white any other car.
 		text.color = isAdd ? Color.green : (isHost ? Color.red : Color.white);
-		Vector3 vector = new Vector3 (UnityEngine.Random.Range (-32, 32), UnityEngine.Random.Range (40, 60), 0f);
-		text.transform.DOLocalMove (vector, 0.3f, false).SetRelative (true).SetEase (Ease.OutSine);
+		Vector3 offset = new Vector3 (UnityEngine.Random.Range (-32, 32), UnityEngine.Random.Range (40, 60), 0f);
+		text.transform.DOLocalMove (offset, 0.3f, false).SetRelative (true).SetEase (Ease.OutSine);
 		text.DOFade (0f, 0.15f).SetDelay (delay);
 		// Destroyed after 0.5 seconds whatever the fade delay; if the delay is 0.5 or more, the
 		// text goes before it fades out.
